@@ -8,7 +8,6 @@ namespace Mellelix.BRGeneral
 	using NHibernate.Criterion;
 	using Mellelix.CommonUtilities;
 	using Mellelix.CommonUtilities.Exceptions;
-	using Mellelix.DataAccess.General;
 	using Mellelix.DataObjects.ImportExport;
 	using Mellelix.DataObjects.FixedAsset;
 	using Mellelix.DataObjects;

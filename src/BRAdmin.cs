@@ -20,7 +20,6 @@ using Mellelix.CommonUtilities.Exceptions;
 using Mellelix.BRGeneral.Interfaces;
 using Mellelix.BRGeneral.Factories;
 using Mellelix.BFProxy;
-using Mellelix.BRGeneral.Translators;
 
 namespace Mellelix.BRGeneral
 {

@@ -3,19 +3,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Mellelix.DataAccess;
 using Mellelix.CommonUtilities;
-using Mellelix.DataAccess.Criteria.Audit;
 using Mellelix.DataObjects;
 using NHibernate;
 using NHibernate.Event;
 
 using Mellelix.CommonUtilities.Helpers;
-using ISession = NHibernate.ISession;
 using Mellelix.DataObjects.Staff;
-using Mellelix.CommonUtilities.AD;
 using Mellelix.DataObjects.Transient;
-using SearchDirection = Mellelix.CommonUtilities.SearchDirection;
 
 #endregion
 
@@ -53,6 +51,8 @@ namespace Mellelix.BRGeneral
 
         public bool OnPreUpdate(PreUpdateEvent e)
         {
+            // The listener is shared by every session: find the acting user anew for each record.
+            UserServerSession = null;
             int mUserID = SessionUserID;
             DateTime now = DateTime.Now;
 
@@ -63,8 +63,19 @@ namespace Mellelix.BRGeneral
             return false;
         }
 
+        public Task<bool> OnPreUpdateAsync(PreUpdateEvent e, CancellationToken cancellationToken)
+        {
+            return Task.FromResult(OnPreUpdate(e));
+        }
+
+        public Task<bool> OnPreInsertAsync(PreInsertEvent e, CancellationToken cancellationToken)
+        {
+            return Task.FromResult(OnPreInsert(e));
+        }
+
         public bool OnPreInsert(PreInsertEvent e)
         {
+            UserServerSession = null;
             int mUserID = SessionUserID;
             DateTime now = DateTime.Now;
 

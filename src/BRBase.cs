@@ -47,6 +47,11 @@ namespace Mellelix.BRGeneral
           public BRBase(DOUserServerSession userServerSession)
           {
                UserServerSession = userServerSession;
+               // A call without a session token works for the session its thread last handed on.
+               if( userServerSession != null )
+               {
+                    DOServerSession.Current = userServerSession;
+               }
           }
 
           #endregion

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Mellelix.BusinessUtilities;
-using Mellelix.BusinessUtilities.Customers;
 using Mellelix.CommonUtilities;
 using Mellelix.DataAccess;
 using Mellelix.DataObjects;

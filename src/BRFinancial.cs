@@ -5,20 +5,13 @@ using System.Linq;
 using NHibernate;
 using NHibernate.Criterion;
 
-using ActiveReports.Document;
 
 using Mellelix.BRGeneral;
 using Mellelix.CommonUtilities;
 using Mellelix.DataAccess;
 using Mellelix.DataObjects;
-using Mellelix.DataObjects.Tracking;
 using Mellelix.DataObjects.Transient;
-using Mellelix.BusinessUtilities;
-using Mellelix.DataObjects.ViewObjects.ViewDefinitions;
-using Mellelix.BRGeneral.Reports;
 using Mellelix.DataObjects.Financials;
-using LumenWorks.Framework.IO.Csv;
-using Mellelix.DataObjects.Common;
 using Mellelix.BFProxy;
 
 namespace Mellelix.BRGeneral

@@ -14,14 +14,9 @@ using Mellelix.DataObjects;
 using Mellelix.DataObjects.Reporting;
 using Mellelix.DataObjects.Transient;
 using Mellelix.DataObjects.Products;
-using Mellelix.DataObjects.Staffs;
-using Mellelix.DataObjects.FixedAssets;
 using DataDynamics.ActiveReports;
-using Mellelix.BusinessUtilities;
-using Mellelix.DataObjects.Lookups;
 using Mellelix.BRGeneral.Helpers;
 using System.Web.Script.Serialization;
-using DataDynamics.ActiveReports.Document;
 using System.Diagnostics.Contracts;
 using NHibernate.Criterion;
 

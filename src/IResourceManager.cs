@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Collections.Generic;
 using Mellelix.CommonUtilities;
-using Mellelix.BusinessUtilities;
 using Mellelix.BRGeneral;
 using Mellelix.DataObjects;
 using Mellelix.DataObjects.Reporting;

@@ -5,9 +5,7 @@ using Mellelix.BRGeneral.Interfaces;
 using Mellelix.CommonUtilities;
 using Mellelix.DataObjects;
 using Mellelix.DataObjects.Customers;
-using Mellelix.DataObjects.FixedAssets;
 using Mellelix.DataObjects.Products;
-using Mellelix.DataObjects.Staffs;
 using Mellelix.DataObjects.Transient;
 
 namespace Mellelix.BRGeneral.DataConverters

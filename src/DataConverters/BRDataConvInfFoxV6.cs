@@ -11,21 +11,14 @@ using NHibernate.Linq;
 using NHibernate.Transform;
 using Mellelix.BFProxy;
 using Mellelix.BRGeneral;
-using Mellelix.BRBusiness;
 using Mellelix.BRGeneral.Interfaces;
 using Mellelix.DataObjects;
 using Mellelix.DataObjects.Customers;
-using Mellelix.DataObjects.Exceptions;
 using Mellelix.DataObjects.Financials;
-using Mellelix.DataObjects.General;
-using Mellelix.DataObjects.Interfaces;
-using Mellelix.DataObjects.Mapping;
-using Mellelix.DataObjects.Multilanguage;
 using Mellelix.DataObjects.Products;
 using Mellelix.DataObjects.Transient;
 using Mellelix.DataAccess;
 using Mellelix.CommonUtilities;
-using Mellelix.CommonUtilities.WPF;
 using NHibernate;
 
 namespace Mellelix.BRGeneral.DataConverters
