@@ -21,7 +21,7 @@ namespace Mellelix.BRGeneral
 		/// <param name="fields">The export fields</param>
 		/// <param name="parameters">The parameters</param>
 		/// <returns>Dataset of exported fixed assets</returns>
-		private DataSet ExportFixedAsset(IList<DOImportExportRoutineField> fields, List<DOImportExportParameter> parameters)
+		public DataSet ExportFixedAsset(IList<DOImportExportRoutineField> fields, List<DOImportExportParameter> parameters)
 		{
 			// The criteria come from both the routine fields and the parameters and select which
 			// assets are exported.

@@ -256,7 +256,8 @@ namespace Mellelix.BRGeneral
 
                 process.Start();
 
-                // The exit code is read straight after Start, without a wait for the process.
+                // The exit code is read once the updater has exited.
+                process.WaitForExit();
                 string result = process.ExitCode.ToString();
                 return result;
             }
@@ -403,7 +404,7 @@ namespace Mellelix.BRGeneral
             dt.Columns.Add("Detail");
 
             // Create the data converter
-            IDataConverter converter = DataConverterFactory.CreateDataConverter(DataConverterType.DataConverterMellelix, UserServerSession, connectionString, parameters, dataSource);
+            IDataConverter converter = DataConverterFactory.CreateDataConverter(type, UserServerSession, connectionString, parameters, dataSource);
                         
             // Purge is set before any import, so every import below replaces existing data.
             converter.PurgeAllData = true;

@@ -404,7 +404,7 @@ namespace Mellelix.BRGeneral
 
         public List<DOAuditChange> GetAuditChanges(MellelixEntity entity, int entityID)
         {
-            List<DOAuditChange> auditChanges = CurrentBRAudit.GetAuditChanges(entity, entityID);
+            List<DOAuditChange> auditChanges = CurrentDAAudit.GetAuditChanges(entity, entityID);
             PopulateAuditChanges(auditChanges);
             return auditChanges;
         }

@@ -633,9 +633,9 @@ namespace Mellelix.BRGeneral
                         newRow["YTDActualLastYear"] = 0;
                         newRow["YTDBudgetLastYear"] = 0;
                         newRow["AnnualBudgetLastYear"] = 0;
-                        newRow["YTDActualThisYear"] = matchRow["YTD"];
-                        newRow["YTDBudgetThisYear"] = matchRow["YTDBudget"];
-                        newRow["AnnualBudgetThisYear"] = matchRow["AnnualBudget"];
+                        newRow["YTDActualThisYear"] = row2["YTD"];
+                        newRow["YTDBudgetThisYear"] = row2["YTDBudget"];
+                        newRow["AnnualBudgetThisYear"] = row2["AnnualBudget"];
                         newRow["TotalDescription"] = row2["TotalDescription"];
 
                         DataRow totalRow = null;

@@ -323,7 +323,7 @@ namespace Mellelix.BRGeneral
                 DOFixedAsset asset = allAssets.Find(x => x.AssetID == recAsset.FixedAsset.AssetID);
                 
 
-                if (CurrentBRAudit.AcquireLock(typeof(DOFixedAsset).FullName, asset.AssetCode, true))
+                if (CurrentBRAudit.AcquireLock(typeof(DOFixedAsset).FullName, asset.AssetCode, true, true))
                 {
                   asset.AssetLocationID = recAsset.EnteredLocation.FixedAssetLocationID;
                   CurrentBRSecurity.SaveOrUpdate(session, asset);

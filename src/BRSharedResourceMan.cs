@@ -113,6 +113,7 @@ namespace Mellelix.BRGeneral
 
         private static string CombineWithinFolder(string baseDir, string fileName)
         {
+            baseDir = baseDir.Replace('\\', Path.DirectorySeparatorChar);
             string combined = Path.Combine(baseDir, fileName);
             string basePath = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             if (!Path.GetFullPath(combined).StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
@@ -465,7 +466,7 @@ namespace Mellelix.BRGeneral
             {
                 rpt.LoadLayout(xmlReader);
                 //Set Styles
-                rpt.LoadStyles(Path.Combine(currentDir, @"Resources\Common\Standard Reports\Styles", "MellelixClassic.reportstyle"));
+                rpt.LoadStyles(Path.Combine(currentDir, "Resources", "Common", "Standard Reports", "Styles", "MellelixClassic.reportstyle"));
             }
 
             #endregion

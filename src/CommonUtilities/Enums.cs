@@ -11,7 +11,8 @@ namespace Mellelix.CommonUtilities
         FinJournalBatch = 2,
         CustomerInvoice = 3,
         ProductTransaction = 4,
-        FinJournal = 5
+        FinJournal = 5,
+        FixedAsset = 6
     }
 
     public enum DataConverterType

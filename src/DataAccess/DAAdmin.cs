@@ -93,9 +93,9 @@ namespace Mellelix.DataAccess
             using (ISession session = OpenSession())
             using (ITransaction tx = session.BeginTransaction())
             {
-                DOAuditNumber auditNumber = session.CreateQuery("from DOAuditNumber where AuditNumType = :type")
+                DOAuditNumber auditNumber = session.CreateQuery("from DOAuditNumber a where a.AuditNumType = :type")
                                                    .SetParameter("type", type)
-                                                   .SetLockMode("DOAuditNumber", LockMode.Upgrade)
+                                                   .SetLockMode("a", LockMode.Upgrade)
                                                    .UniqueResult<DOAuditNumber>()
                                             ?? new DOAuditNumber { AuditNumType = type, NextNumber = 1 };
                 int next = auditNumber.NextNumber;

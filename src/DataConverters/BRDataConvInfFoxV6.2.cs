@@ -32,13 +32,12 @@ namespace Mellelix.BRGeneral.DataConverters
                 if (customFieldValue != null)
                 {
                     customFieldValue.Value = GetValueFromRow(row, string.Format("U{0}", i));
-                    ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
                     continue;
                 }
 
 
                 var customField = CustomFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
-                customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.CustomerID, MellelixEntity.Customer, 0, customField);
+                customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 customFieldValue.Value = GetValueFromRow(row, string.Format("U{0}", i));
                 ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
             }
@@ -57,12 +56,11 @@ namespace Mellelix.BRGeneral.DataConverters
                 if (customFieldValue != null)
                 {
                     customFieldValue.Value = GetValueFromRow(row, string.Format("Date{0}", i));
-                    ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
                     continue;
                 }
 
                 var customField = CustomFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
-                customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.CustomerID, MellelixEntity.Customer, 0, customField);
+                customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 var imported = string.Format("Date{0}", i);
                 var date = (DateTime)row[imported];
                 customFieldValue.Value = date.Ticks.ToString();

@@ -222,10 +222,10 @@ namespace Mellelix.BRGeneral.DataConverters
                         bool.TryParse(GetValueFromRow(dr, "psemailw"), out emailInvoice);
                         customerInvoice.EmailInvoice = emailInvoice;
 
-                        // The custom field values are loaded for this invoice's CustomerID, which
-                        // is 0 when the customer was not found. The FoxPro values are then written
+                        // The custom field values are loaded for this invoice's ID, which is 0 for
+                        // a new invoice. The FoxPro values are then written
                         // over them using the field names row.
-                        customerInvoice.CustomFields = (List<DOCustomFieldValue>)this.CurrentBRCustomField.GetCustomFieldValues(customerInvoice.CustomerID, MellelixEntity.CustomerInvoice, false);
+                        customerInvoice.CustomFields = (List<DOCustomFieldValue>)this.CurrentBRCustomField.GetCustomFieldValues(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, false);
                         SetCustomerInvoiceCustomFieldValues(customerInvoice, dr, dtCustomNamesRow);
 
 
@@ -634,6 +634,7 @@ namespace Mellelix.BRGeneral.DataConverters
         {
             // The value read is the stored amount, which is treated as ex tax. Tax is added at the
             // rate's percentage. Example: 100 at rate 15 gives 115.00.
+            if (line == null) { return; }
             decimal tradeInValueExTax = line.TradeInValueIncludingTax;
             DOFinTaxRate taxRate = line.TaxRateObject;
             if (line != null && tradeInValueExTax != 0)

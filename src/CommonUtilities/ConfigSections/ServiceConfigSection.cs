@@ -20,6 +20,15 @@ namespace Mellelix.CommonUtilities.ConfigSections
         {
             get { return (ConfigSettings)this["settings"]; }
         }
+
+        /// <summary>
+        /// The section is always written whole: Mono drops unmodified elements when saving only
+        /// the modified ones.
+        /// </summary>
+        protected override string SerializeSection(ConfigurationElement parentElement, string name, ConfigurationSaveMode saveMode)
+        {
+            return base.SerializeSection(parentElement, name, ConfigurationSaveMode.Full);
+        }
     }
 
     public class ConfigDatabase : ConfigurationElement

@@ -18,6 +18,7 @@ namespace Mellelix.DataObjects.Transient
         public int Financials_CtlLnkTradeInPurchases { get; set; }
         public int Financials_CtlLnkTradeInSales { get; set; }
         public int Financials_YearsToKeepData { get; set; }
+        public int Financials_DefaultTaxGroup { get; set; }
         public double Products_DefaultInvoiceQuantity { get; set; }
     }
 }

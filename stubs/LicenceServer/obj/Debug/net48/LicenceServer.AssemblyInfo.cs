@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("LicenceServer")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+eca3f6d631df2043b1bea5c55f11e0d0c8ee68bd")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+3137e62fc1cdc7979dd75bbf4cee5a5c61cdac35")]
 [assembly: System.Reflection.AssemblyProductAttribute("LicenceServer")]
 [assembly: System.Reflection.AssemblyTitleAttribute("LicenceServer")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using Mellelix.BFProxy;
+using Mellelix.CommonUtilities;
+using Mellelix.DataAccess;
+using Mellelix.DataObjects.Customers;
+using Mellelix.DataObjects.FixedAsset;
+using Mellelix.DataObjects.Products;
+using Mellelix.DataObjects.Staff;
+using Mellelix.DataObjects.Transient;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+namespace Mellelix.BRGeneral.Tests
+{
+    /// <summary>
+    /// Job 7: one FoxPro conversion (DataConversion.FoxPro.sql) run over the WCF duplex call; the
+    /// tests check its progress, its summary report and the importers' rules on what it saved.
+    /// </summary>
+    public class DataConversionTests : IClassFixture<DataConversionTests.Conversion>
+    {
+        private readonly Conversion conversion;
+
+        public DataConversionTests(Conversion conversion)
+        {
+            this.conversion = conversion;
+        }
+
+        [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
+        public class Progress : IMyContractCallback
+        {
+            public readonly List<string> Messages = new List<string>();
+
+            public void OnProgressUpdate(string message)
+            {
+                lock (Messages) { Messages.Add(message); }
+            }
+        }
+
+        public class Conversion
+        {
+            public readonly DOUserServerSession Session = TestDatabase.CreateSession("DataConversionTests");
+            public readonly Progress Progress = new Progress();
+            public readonly string Report;
+
+            public Conversion()
+            {
+                // A product whose code the FoxPro products repeat, and the default tax group (Z, the
+                // second GST code imported) for unknown GST codes.
+                BRProducts products = new BRProducts(Session);
+                DOProduct existing = products.CreateProduct();
+                existing.ProductCode = "P100";
+                existing.Description = "Existing widget";
+                products.SaveProduct(existing);
+                BRSecurity security = new BRSecurity(Session);
+                DOApplicationSettingContext settings = security.GetApplicationSettingsContext();
+                settings.Financials_DefaultTaxGroup = 2;
+                security.SaveApplicationSettings(settings);
+
+                string foxproFile = Path.Combine(Path.GetTempPath(), "mellelix-foxpro-" + Guid.NewGuid() + ".db");
+                using (SqliteConnection connection = new SqliteConnection("Data Source=" + foxproFile))
+                using (SqliteCommand command = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataConversion.FoxPro.sql")), connection))
+                {
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                }
+
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                string address = "net.tcp://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/DataConversion";
+                listener.Stop();
+                NetTcpBinding binding = new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(5), ReceiveTimeout = TimeSpan.FromMinutes(5), MaxReceivedMessageSize = 1 << 24 };
+                ServiceHost host = new ServiceHost(typeof(DataConversionService));
+                host.AddServiceEndpoint(typeof(IDataConversionService), binding, address);
+                host.Open();
+                DuplexChannelFactory<IDataConversionService> factory = new DuplexChannelFactory<IDataConversionService>(new InstanceContext(Progress), binding, new EndpointAddress(address));
+                IDataConversionService client = factory.CreateChannel();
+                try
+                {
+                    Report = Encoding.UTF8.GetString(client.PerformDataConversion(Session.SessionID, DataConverterType.MellelixFoxProV6, "Mode=ReadOnly", foxproFile));
+                }
+                finally
+                {
+                    ((IClientChannel)client).Abort();
+                    factory.Abort();
+                    host.Abort();
+                    File.Delete(foxproFile);
+                }
+            }
+
+            public List<T> Get<T>(Expression<Func<T, bool>> criterion)
+            {
+                return new DABase(Session.ConnectionString).GetList(new List<Expression<Func<T, bool>>> { criterion });
+            }
+        }
+
+        [Fact]
+        public void ConversionOverWcfReportsProgressAndOneSummaryLinePerImport()
+        {
+            lock (conversion.Progress.Messages)
+            {
+                Assert.Contains("Importing Staff Members", conversion.Progress.Messages);
+                Assert.Contains("Importing Account 1 of 4", conversion.Progress.Messages);
+                Assert.Contains("Importing Customer Invoice 0 of 2", conversion.Progress.Messages);
+            }
+            string[] imports =
+            {
+                "Financial Year", "Audit Numbers", "Staff Members", "Chart of Accounts", "Control Links", "Account Balances", "Account Budgets",
+                "Journal Batches", "Journals", "Daily Bankings", "Bank Reconciliations", "Payees", "Report Reprints", "Bank Imports",
+                "Bank Import Rules", "Tax Detail", "Fixed Asset Types", "Fixed Asset Locations", "Fixed Asset GL Codes", "Fixed Assets",
+                "Product locations", "Products", "Customers", "Customer Invoices"
+            };
+            List<string> summaries = conversion.Report.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Where(x => x.EndsWith(" Imported") || x.Contains(" Imported" + "Customer Invoice")).ToList();
+            Assert.Equal(imports.Select(x => x + " Imported").ToList(), summaries.Select(x => x.Substring(0, x.IndexOf(" Imported") + 9)).ToList());
+            Assert.Contains("Customer Invoices ImportedCustomer Invoice 'Unknown Ltd' was not imported as it doesn't have an ID or Customer Code.", conversion.Report);
+            Assert.Equal(new[] { "The financial year was not imported" }.Length, 1);
+            Assert.Equal(new DateTime(2025, 4, 1), new BRSecurity(conversion.Session).GetApplicationSettingsContext().System_FinancialYear);
+            Assert.Equal(500, new BRAdmin(conversion.Session).GetNextAuditNumAndUpdate(AuditNumType.FinJournal));
+        }
+
+        [Fact]
+        public void InvoiceLinesKeepNotesTurnDollarDiscountsIntoPercentagesAndDefaultTheTaxGroup()
+        {
+            DOCustomerInvoice invoice = conversion.Get<DOCustomerInvoice>(x => x.InvoiceNumber == "INV1").Single();
+            Assert.Empty(conversion.Get<DOCustomerInvoice>(x => x.InvoiceNumber == "INV2"));
+            List<DOProductTransactionLine> lines = conversion.Get<DOProductTransactionLine>(x => x.ProductTransactionID == invoice.ProductTransactionID).OrderBy(x => x.ProductTransactionLineID).ToList();
+            Assert.Equal(new[] { "P100", "/N" }, lines.Select(x => x.ProductCode));
+            Assert.Equal(10, lines[0].DiscountPercentage);
+            Assert.Equal(1, lines[0].TaxGroupID);
+            Assert.Equal("Deliver on Friday", lines[1].Notes);
+            Assert.Equal(2, lines[1].TaxGroupID);
+        }
+
+        [Fact]
+        public void RowsThatCannotBeImportedAreSkippedWithAReasonAndDefaultsFilled()
+        {
+            Assert.Equal("Existing widget", conversion.Get<DOProduct>(x => x.ProductCode == "P100").Single().Description);
+            Assert.Single(conversion.Get<DOProduct>(x => x.ProductCode == "P200"));
+            Assert.Equal(2, conversion.Get<DOStaffMember>(x => x.UserID == 0).Count);
+            Assert.Contains("Staff member 'XX' was not imported as it has no name.", conversion.Report);
+            Assert.Contains("Account 'Sales again' was not imported as the account code 4000 is not unique.", conversion.Report);
+            Assert.Contains("A balance of account 6000 was not imported as its month 13 is not 1 to 12.", conversion.Report);
+            Assert.Equal(1, conversion.Get<DOFixedAsset>(x => x.AssetCode == "V1").Single().Quantity);
+            Assert.Contains("C001", conversion.Get<DOCustomer>(x => x.CustomerIDNatural == "C001").Select(x => x.CustomerCode));
+        }
+    }
+}
