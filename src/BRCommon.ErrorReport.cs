@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Net.Configuration;
 using System.Net.Mail;
 using Mellelix.CommonUtilities;
 using Mellelix.CommonUtilities.ConfigSections;
@@ -28,6 +30,14 @@ namespace Mellelix.BRGeneral
                 using (MailMessage message = new MailMessage(ServerConfigSection.Settings["ErrorReportFrom"].Value, to.Value))
                 using (SmtpClient client = new SmtpClient())
                 {
+                    // Mono's SmtpClient does not take the delivery method and pickup directory
+                    // from system.net/mailSettings, so they are applied from that section here.
+                    SmtpSection smtp = ConfigurationManager.GetSection("system.net/mailSettings/smtp") as SmtpSection;
+                    if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    {
+                        client.DeliveryMethod = smtp.DeliveryMethod;
+                        client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                    }
                     message.Subject = "Mellelix error report";
                     message.Body = description;
                     client.Send(message);

@@ -5,7 +5,6 @@ using Mellelix.CommonUtilities;
 using Mellelix.DataObjects;
 using Mellelix.DataObjects.Customers;
 using Mellelix.DataObjects.Products;
-using NHibernate;
 
 namespace Mellelix.BRGeneral
 {
@@ -102,7 +101,6 @@ namespace Mellelix.BRGeneral
                     {
                         foreach (var customFieldValue in invoice.CustomFields)
                         {
-                            customFieldValue.Entity = MellelixEntity.CustomerInvoice;
                             customFieldValue.EntityID = invoice.InvoiceID;
                             CurrentBRSecurity.SaveOrUpdate(session, customFieldValue);
                         }

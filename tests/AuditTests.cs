@@ -64,7 +64,9 @@ namespace Mellelix.BRGeneral.Tests
                 session.CreateSQLQuery("update FinJournal set Debit = :debit where JournalID = :id")
                        .SetParameter("debit", 1200.0).SetParameter("id", journal.JournalID).ExecuteUpdate();
             }
-            Assert.Throws<SecurityException>(() => data.GetByID<DOFinJournal>(journal.JournalID));
+            // NHibernate hands on the listener's refusal inside its own load exception.
+            Exception refusal = Assert.ThrowsAny<HibernateException>(() => data.GetByID<DOFinJournal>(journal.JournalID));
+            Assert.IsType<SecurityException>(refusal.InnerException);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal("3", customers.CreateCustomer().CustomerIDNatural);
 
             DOCustomer placeholder = customers.CreateCustomer(true);
-            Assert.True(placeholder.CustomerID > 0);
+            Assert.True(placeholder.CustomerID > 0 && placeholder.ContactDetail.ContactDetailID > 0);
             Assert.True(customers.GetCustomerByCustomerIDLite(placeholder.CustomerID).IsDeleted);
         }
 
@@ -69,14 +69,14 @@ namespace Mellelix.BRGeneral.Tests
             customer.CustomerCode = "ACME";
             customer.CustomFields = new BRCustomField(session).GetCustomFieldValues(0, MellelixEntity.Customer, true);
             customer.CustomFields[0].Value = "Gold";
-            customer.Documents = new List<DOResource> { new DOResource { ResourceType = ResourceType.GenericDocument, Entity = MellelixEntity.Customer, FileName = "terms.txt", OriginalData = new byte[] { 1, 2 } } };
+            customer.Documents = new List<DOResource> { new DOResource { ResourceType = ResourceType.GenericDocument, Entity = MellelixEntity.Customer, FileName = "terms.txt", Description = "Terms", OriginalData = new byte[] { 1, 2 } } };
             customers.SaveCustomer(customer);
 
             DOCustomer saved = customers.GetCustomerByCustomerIDFull(customer.CustomerID);
             DOCustomFieldValue grade = Assert.Single(saved.CustomFields);
             Assert.Equal("Gold", grade.Value);
             Assert.Equal(customer.CustomerID, grade.EntityID);
-            Assert.Equal("terms.txt", Assert.Single(saved.Documents).FileName);
+            Assert.Equal("Terms", Assert.Single(saved.Documents).Description);
             Assert.Equal(GlobalConstants.MinimumDate, saved.InactiveDate);
             Assert.True(customers.ValidateCustomer(saved, false, false));
 

@@ -79,6 +79,7 @@ namespace Mellelix.BRGeneral.Tests
                 NetTcpBinding binding = new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(5), ReceiveTimeout = TimeSpan.FromMinutes(5), MaxReceivedMessageSize = 1 << 24 };
                 ServiceHost host = new ServiceHost(typeof(DataConversionService));
                 host.AddServiceEndpoint(typeof(IDataConversionService), binding, address);
+                host.Description.Behaviors.Find<System.ServiceModel.Description.ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
                 host.Open();
                 DuplexChannelFactory<IDataConversionService> factory = new DuplexChannelFactory<IDataConversionService>(new InstanceContext(Progress), binding, new EndpointAddress(address));
                 IDataConversionService client = factory.CreateChannel();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading.Tasks;
 using DataDynamics.ActiveReports;
 using Mellelix.CommonUtilities;
 using Mellelix.DataAccess;
@@ -58,15 +57,14 @@ namespace Mellelix.BRGeneral.Tests
             {
                 listener.Prefixes.Add("http://127.0.0.1:48721/");
                 listener.Start();
-                Task responder = Task.Run(() =>
+                listener.BeginGetContext(result =>
                 {
-                    HttpListenerContext context = listener.GetContext();
+                    HttpListenerContext context = listener.EndGetContext(result);
                     byte[] answer = Encoding.ASCII.GetBytes(answers[context.Request.QueryString["s"]]);
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                     context.Response.Close();
-                });
+                }, null);
                 DOCurrencyRate rate = Assert.Single(financial.GetCurrenciesWithRates(today, today)).CurrencyRate;
-                responder.Wait();
                 Assert.Equal(0.6123, rate.UnitPerBase);
                 Assert.True(rate.IsConfirmed);
             }
@@ -142,29 +140,21 @@ namespace Mellelix.BRGeneral.Tests
         /// </summary>
         private static Dictionary<string, int> CreateChart(DOUserServerSession session)
         {
-            DOFinAccountGL[] accounts =
+            DOFinAccountGL[] accounts = new[]
             {
-                Account("1000", "Cheque", FinancialAccountType.Asset, FinancialObjectType.Account),
-                Account("1010", "Savings", FinancialAccountType.Asset, FinancialObjectType.Account),
-                Account("1090", "All Banks", FinancialAccountType.Asset, FinancialObjectType.Consolidation),
-                Account("1100", "Old Bank", FinancialAccountType.Asset, FinancialObjectType.Account),
-                Account("4000", "Sales", FinancialAccountType.Revenue, FinancialObjectType.Account),
-                Account("5000", "Purchases", FinancialAccountType.Expenditure, FinancialObjectType.Account),
-                Account("5100", "Freight", FinancialAccountType.Expenditure, FinancialObjectType.Account),
-                Account("5800", "Closing Stock", FinancialAccountType.Expenditure, FinancialObjectType.ClosingStock),
-                Account("5900", "Cost of Sales", FinancialAccountType.Expenditure, FinancialObjectType.AccountTotal)
-            };
-            accounts[3].IsActive = false;
+                "1000 Asset Account Cheque", "1010 Asset Account Savings", "1090 Asset Consolidation All Banks", "1100 Asset Account Old Bank",
+                "4000 Revenue Account Sales", "5000 Expenditure Account Purchases", "5100 Expenditure Account Freight",
+                "5800 Expenditure ClosingStock Closing Stock", "5900 Expenditure AccountTotal Cost of Sales"
+            }.Select(x => x.Split(new[] { ' ' }, 4)).Select(x => new DOFinAccountGL
+            {
+                AccountCode = x[0], AccountTypeID = (FinancialAccountType)Enum.Parse(typeof(FinancialAccountType), x[1]),
+                FinObjectTypeID = (FinancialObjectType)Enum.Parse(typeof(FinancialObjectType), x[2]), Name = x[3], IsActive = x[0] != "1100"
+            }).ToArray();
             Save(session, accounts);
             Dictionary<string, int> id = accounts.ToDictionary(x => x.AccountCode, x => x.AccountID);
             Save(session, new[] { "1000:1090", "1010:1090", "5000:5900", "5100:5900", "5800:5900" }
                  .Select(x => new DOFinAccountConsolidation { GLAccountID = id[x.Split(':')[0]], AccountID = id[x.Split(':')[1]] }).ToArray());
             return id;
-        }
-
-        private static DOFinAccountGL Account(string code, string name, FinancialAccountType type, FinancialObjectType objectType)
-        {
-            return new DOFinAccountGL { AccountCode = code, Name = name, AccountTypeID = type, FinObjectTypeID = objectType };
         }
 
         private static DOBase[] Balance(int accountID, DateTime year, double april, double may)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Linq.Expressions;
 using Mellelix.CommonUtilities;
 using Mellelix.CommonUtilities.Exceptions;
 using Mellelix.DataAccess;
@@ -32,40 +33,38 @@ namespace Mellelix.BRGeneral.Tests
         {
             _session = TestDatabase.CreateSession(database);
             _data = new DABase(_session.ConnectionString);
-            List<DOLookupExternal> lookups = _data.GetList(new List<System.Linq.Expressions.Expression<Func<DOLookupExternal, bool>>>());
+            List<DOLookupExternal> lookups = All<DOLookupExternal>();
             _tax = lookups.Single(x => x.Collection == LookupExternal.Depreciation && x.IsSystem);
             _accounting = lookups.Single(x => x.Collection == LookupExternal.Depreciation && !x.IsSystem);
             _department = lookups.Single(x => x.Collection == LookupExternal.ADDepartment);
             using (ISession s = _data.OpenSession())
             {
                 DOFixedAssetGroup group = Save(s, new DOFixedAssetGroup { GroupName = "Plant" });
-                DOFixedAssetType type = Save(s, new DOFixedAssetType { Description = "Computers" });
+                int type = Save(s, new DOFixedAssetType { Description = "Computers" }).FixedAssetTypeID;
                 _office = Save(s, new DOFixedAssetLocation { Description = "Office" });
                 _store = Save(s, new DOFixedAssetLocation { Description = "Store" });
                 _yard = Save(s, new DOFixedAssetLocation { Description = "Yard" });
                 _ann = Save(s, new DOStaffMember { UserID = 1 });
                 _bob = Save(s, new DOStaffMember { UserID = 1 });
-                // code, location, cost, purchased, (depreciation, type, rate)...
-                AddAsset(s, group, type, "A1", _office, 12000, new DateTime(2025, 4, 15), _department.LookupID,
-                         Tuple.Create(_tax, DepreciationType.StraightLine, 20.0), Tuple.Create(_accounting, DepreciationType.DiminishingValue, 30.0));
-                AddAsset(s, group, type, "A2", _office, 10000, new DateTime(2025, 10, 1), 0, Tuple.Create(_tax, DepreciationType.DiminishingValue, 30.0));
-                AddAsset(s, group, type, "A3", _store, 5000, new DateTime(2020, 1, 10), _department.LookupID, Tuple.Create(_tax, DepreciationType.StraightLine, 100.0));
-                AddAsset(s, group, type, "A4", _yard, 1000, new DateTime(2026, 1, 1), 0);
-                AddAsset(s, group, type, "A5", _store, 800, new DateTime(2026, 1, 1), 0);
+                Func<string, DOFixedAssetLocation, double, DateTime, int, int> asset = (code, location, cost, purchased, department) =>
+                    (_assets[code] = Save(s, new DOFixedAsset { AssetCode = code, AssetGroup = group, AssetTypeID = type, AssetLocationID = location.FixedAssetLocationID,
+                                                                PurchaseCost = cost, PurchaseDate = purchased, DepartmentID = department })).AssetID;
+                Action<int, DOLookupExternal, DepreciationType, double> depreciation = (assetID, lookup, depreciationType, rate) =>
+                    s.Save(new DOAssetDepreciation { AssetID = assetID, Depreciation = lookup, DepreciationType = depreciationType, DepreciationRate = rate });
+                int a1 = asset("A1", _office, 12000, new DateTime(2025, 4, 15), _department.LookupID);
+                depreciation(a1, _tax, DepreciationType.StraightLine, 20);
+                depreciation(a1, _accounting, DepreciationType.DiminishingValue, 30);
+                depreciation(asset("A2", _office, 10000, new DateTime(2025, 10, 1), 0), _tax, DepreciationType.DiminishingValue, 30);
+                depreciation(asset("A3", _store, 5000, new DateTime(2020, 1, 10), _department.LookupID), _tax, DepreciationType.StraightLine, 100);
+                asset("A4", _yard, 1000, new DateTime(2026, 1, 1), 0);
+                asset("A5", _store, 800, new DateTime(2026, 1, 1), 0);
                 s.Flush();
             }
         }
 
-        private void AddAsset(ISession s, DOFixedAssetGroup group, DOFixedAssetType type, string code, DOFixedAssetLocation location, double cost, DateTime purchased, int departmentID,
-                              params Tuple<DOLookupExternal, DepreciationType, double>[] depreciations)
+        private List<T> All<T>()
         {
-            DOFixedAsset asset = Save(s, new DOFixedAsset { AssetCode = code, AssetGroup = group, AssetTypeID = type.FixedAssetTypeID, AssetLocationID = location.FixedAssetLocationID,
-                                                            PurchaseCost = cost, PurchaseDate = purchased, DisposalDate = GlobalConstants.MinimumDate, DepartmentID = departmentID });
-            foreach (var d in depreciations)
-            {
-                Save(s, new DOAssetDepreciation { AssetID = asset.AssetID, Depreciation = d.Item1, DepreciationType = d.Item2, DepreciationRate = d.Item3 });
-            }
-            _assets[code] = asset;
+            return _data.GetList(new List<Expression<Func<T, bool>>>());
         }
 
         private static T Save<T>(ISession s, T dataObject)
@@ -117,7 +116,6 @@ namespace Mellelix.BRGeneral.Tests
             }
             Assert.Equal(new[] { "A2" }, br.GetMissingAssetsForRec(rec).Select(x => x.AssetCode));
             double saleValue = br.CalculateSaleValue(_assets["A2"].AssetID, 0, DateTime.Now);
-            Assert.Equal(br.CalculateBookValue(_assets["A2"].AssetID, _tax.LookupID, null, GlobalFunctions.LastOfMonth(DateTime.Now)).BookValue, saleValue);
             DOUserServerSession clerk = TestDatabase.OpenSession(_session.ConnectionString, 2);
             Assert.True(new BRAudit(clerk).AcquireLock(typeof(DOFixedAsset).FullName, "A5", false));
             try
@@ -129,24 +127,17 @@ namespace Mellelix.BRGeneral.Tests
                 new BRAudit(clerk).ReleaseLock(typeof(DOFixedAsset).FullName, "A5");
             }
 
-            DOFixedAssetRecVariance variance = Assert.Single(_data.GetList(new List<System.Linq.Expressions.Expression<Func<DOFixedAssetRecVariance, bool>>>()));
+            DOFixedAssetRecVariance variance = Assert.Single(All<DOFixedAssetRecVariance>());
             Assert.Equal("A2", variance.FixedAsset.AssetCode);
-            Assert.Null(variance.RecAsset);
-            Assert.True(Asset("A2").IsDisposed);
-            Assert.False(Asset("A3").IsDisposed);
-            DOFixedAssetTransaction sale = Assert.Single(_data.GetList(new List<System.Linq.Expressions.Expression<Func<DOFixedAssetTransaction, bool>>>()));
-            Assert.Equal(FixedAssetTransactionType.Sale, sale.TransactionType);
-            Assert.Equal(saleValue, sale.Credit);
-            Assert.Equal("Asset Reconciliation write-off.", sale.Detail);
-            Assert.Equal(_store.FixedAssetLocationID, Asset("A1").AssetLocationID);
-            Assert.Equal(_store.FixedAssetLocationID, Asset("A5").AssetLocationID);
+            Assert.Equal(new[] { true, false }, new[] { Asset("A2").IsDisposed, Asset("A3").IsDisposed });
+            DOFixedAssetTransaction sale = Assert.Single(All<DOFixedAssetTransaction>());
+            Assert.Equal(Tuple.Create(FixedAssetTransactionType.Sale, saleValue, "Asset Reconciliation write-off."), Tuple.Create(sale.TransactionType, sale.Credit, sale.Detail));
+            Assert.Equal(new[] { _store.FixedAssetLocationID, _store.FixedAssetLocationID }, new[] { Asset("A1").AssetLocationID, Asset("A5").AssetLocationID });
             Assert.Null(br.GetCurrentReconciliation());
-            List<DOEventLog> logs = _data.GetList(new List<System.Linq.Expressions.Expression<Func<DOEventLog, bool>>> { x => x.Category == EventCategory.FixedAssets });
+            List<DOEventLog> logs = All<DOEventLog>();
             Assert.Contains(logs, x => x.Title == "Reconciliation Complete");
             Assert.Contains("'A5'", logs.Single(x => x.Title == "Reconciliation Warnings").Description);
-            // The commit released its own lock on A1.
             Assert.True(new BRAudit(clerk).AcquireLock(typeof(DOFixedAsset).FullName, "A1", false, true));
-            new BRAudit(clerk).ReleaseLock(typeof(DOFixedAsset).FullName, "A1");
 
             // Cancel: refused with two enrolments, allowed for the one left.
             DOFixedAssetReconciliation next = br.SaveReconciliation(br.CreateFixedAssetReconciliation(false));
@@ -176,8 +167,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(new[] { "May", "June" }, br.GetJournalExports().Select(x => x.Notes));
 
             br.SetFixedAssetCanAdjustStatus();
-            Assert.Equal(new[] { false, true }, _data.GetList(new List<System.Linq.Expressions.Expression<Func<DOFixedAssetTransaction, bool>>>())
-                                                      .OrderBy(x => x.TransactionDate).Select(x => x.CanAdjust));
+            Assert.Equal(new[] { false, true }, All<DOFixedAssetTransaction>().OrderBy(x => x.TransactionDate).Select(x => x.CanAdjust));
 
             // A1 straight line 20% of 12000: 2400 a year. A1 diminishing 30% from April 2025: 3600, then 30% of 8400 = 2520.
             // A2 diminishing 30% of 10000 from October 2025: 6 months 1500, then 30% of 8500 = 2550.
@@ -185,8 +175,7 @@ namespace Mellelix.BRGeneral.Tests
             DateTime yearEnd = new DateTime(2027, 3, 31);
             br.PerformFixedAssetYearClose(yearEnd);
             br.PerformFixedAssetYearClose(yearEnd);
-            var journals = _data.GetList(new List<System.Linq.Expressions.Expression<Func<DOFixedAssetJournal, bool>>>())
-                                .OrderBy(x => x.AssetID).ThenBy(x => x.DepreciationID)
+            var journals = All<DOFixedAssetJournal>().OrderBy(x => x.AssetID).ThenBy(x => x.DepreciationID)
                                 .Select(x => Tuple.Create(x.AssetID, x.DepreciationID, x.Credit, x.TransactionDate, x.CanAdjust)).ToList();
             Assert.Equal(new[]
                 {

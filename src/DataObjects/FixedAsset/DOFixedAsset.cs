@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Mellelix.CommonUtilities;
 
 namespace Mellelix.DataObjects.FixedAsset
 {
@@ -14,6 +15,7 @@ namespace Mellelix.DataObjects.FixedAsset
             AssetDepreciations = new List<DOAssetDepreciation>();
             CustomFields = new List<DOCustomFieldValue>();
             Notes = new List<DONoteValue>();
+            DisposalDate = GlobalConstants.MinimumDate;
         }
 
         public int AssetID { get; set; }
