@@ -87,6 +87,11 @@ namespace Mellelix.BRGeneral.Tests
                 {
                     Report = Encoding.UTF8.GetString(client.PerformDataConversion(Session.SessionID, DataConverterType.MellelixFoxProV6, "Mode=ReadOnly", foxproFile));
                 }
+                catch (FaultException<ExceptionDetail> ex)
+                {
+                    File.WriteAllText("/tmp/dc/err.txt", ex.Detail.ToString());
+                    throw;
+                }
                 finally
                 {
                     ((IClientChannel)client).Abort();

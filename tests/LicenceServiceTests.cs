@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using Mellelix.BRGeneral.LicenceService;
 using Mellelix.Stubs.LicenceServer;
@@ -15,9 +13,8 @@ namespace Mellelix.BRGeneral.Tests
         [Fact]
         public void EveryOperationReachesTheServiceAndReportsItsRefusal()
         {
-            Uri address = new Uri("http://127.0.0.1:" + FreePort() + "/LicenceService.asmx");
-            ServiceHost host = LicenceServerStandIn.Start(address);
-            var client = new LicenceServiceSoapClient(new BasicHttpBinding(), new EndpointAddress(address));
+            var client = new LicenceServiceSoapClient("LicenceService.LicenceServiceSoap");
+            ServiceHost host = LicenceServerStandIn.Start(client.Endpoint.Address.Uri);
             try
             {
                 AssertRefused(() => client.HelloWorld());
@@ -41,15 +38,6 @@ namespace Mellelix.BRGeneral.Tests
         {
             FaultException fault = Assert.ThrowsAny<FaultException>(() => call());
             Assert.Equal(LicenceServerStandIn.RefusalMessage, fault.Message);
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }
