@@ -42,6 +42,7 @@ namespace Mellelix.Example
             Console.WriteLine("Financial year: {0:yyyy-MM-dd}", settings.System_FinancialYear);
             Console.WriteLine("Resource type: {0}", settings.System_ResourceType);
             Console.WriteLine("Next journal batch number: {0}", new BRAdmin(session).GetNextAuditNumAndUpdate(AuditNumType.FinJournalBatch));
+            DataConversionExample.Run(session);
         }
     }
 }

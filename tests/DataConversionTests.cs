@@ -6,11 +6,15 @@ using System.Linq.Expressions;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.Threading;
 using System.Text;
 using Mellelix.BFProxy;
 using Mellelix.CommonUtilities;
 using Mellelix.DataAccess;
+using Mellelix.DataObjects;
 using Mellelix.DataObjects.Customers;
+using Mellelix.DataObjects.Financials;
 using Mellelix.DataObjects.FixedAsset;
 using Mellelix.DataObjects.Products;
 using Mellelix.DataObjects.Staff;
@@ -48,7 +52,7 @@ namespace Mellelix.BRGeneral.Tests
         {
             public readonly DOUserServerSession Session = TestDatabase.CreateSession("DataConversionTests");
             public readonly Progress Progress = new Progress();
-            public readonly string Report;
+            public string Report { get; private set; }
 
             public Conversion()
             {
@@ -72,6 +76,24 @@ namespace Mellelix.BRGeneral.Tests
                     command.ExecuteNonQuery();
                 }
 
+                // Mono's ServiceHost and channel Open leave an ambient System.Transactions transaction
+                // on the opening thread, which Npgsql would enlist that thread's later connections in:
+                // the WCF side runs on a thread of its own.
+                Exception error = null;
+                Thread caller = new Thread(() =>
+                {
+                    try { Report = Call(Session.SessionID, foxproFile, Progress); }
+                    catch (Exception ex) { error = ex; }
+                });
+                caller.Start();
+                caller.Join();
+                File.Delete(foxproFile);
+                if (error != null) throw error;
+            }
+
+            /// <summary>Hosts the service on 127.0.0.1 and runs the conversion through a duplex channel.</summary>
+            private static string Call(Guid sessionID, string foxproFile, IMyContractCallback progress)
+            {
                 TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
                 listener.Start();
                 string address = "net.tcp://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/DataConversion";
@@ -79,25 +101,19 @@ namespace Mellelix.BRGeneral.Tests
                 NetTcpBinding binding = new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(5), ReceiveTimeout = TimeSpan.FromMinutes(5), MaxReceivedMessageSize = 1 << 24 };
                 ServiceHost host = new ServiceHost(typeof(DataConversionService));
                 host.AddServiceEndpoint(typeof(IDataConversionService), binding, address);
-                host.Description.Behaviors.Find<System.ServiceModel.Description.ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
+                host.Description.Behaviors.Find<ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
                 host.Open();
-                DuplexChannelFactory<IDataConversionService> factory = new DuplexChannelFactory<IDataConversionService>(new InstanceContext(Progress), binding, new EndpointAddress(address));
+                DuplexChannelFactory<IDataConversionService> factory = new DuplexChannelFactory<IDataConversionService>(new InstanceContext(progress), binding, new EndpointAddress(address));
                 IDataConversionService client = factory.CreateChannel();
                 try
                 {
-                    Report = Encoding.UTF8.GetString(client.PerformDataConversion(Session.SessionID, DataConverterType.MellelixFoxProV6, "Mode=ReadOnly", foxproFile));
-                }
-                catch (FaultException<ExceptionDetail> ex)
-                {
-                    File.WriteAllText("/tmp/dc/err.txt", ex.Detail.ToString());
-                    throw;
+                    return Encoding.UTF8.GetString(client.PerformDataConversion(sessionID, DataConverterType.MellelixFoxProV6, "Mode=ReadOnly", foxproFile));
                 }
                 finally
                 {
                     ((IClientChannel)client).Abort();
                     factory.Abort();
                     host.Abort();
-                    File.Delete(foxproFile);
                 }
             }
 
@@ -123,11 +139,18 @@ namespace Mellelix.BRGeneral.Tests
                 "Bank Import Rules", "Tax Detail", "Fixed Asset Types", "Fixed Asset Locations", "Fixed Asset GL Codes", "Fixed Assets",
                 "Product locations", "Products", "Customers", "Customer Invoices"
             };
-            List<string> summaries = conversion.Report.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Where(x => x.EndsWith(" Imported") || x.Contains(" Imported" + "Customer Invoice")).ToList();
-            Assert.Equal(imports.Select(x => x + " Imported").ToList(), summaries.Select(x => x.Substring(0, x.IndexOf(" Imported") + 9)).ToList());
+            int at = -1;
+            foreach (string import in imports)
+            {
+                int next = conversion.Report.IndexOf(import + " Imported", at + 1, StringComparison.Ordinal);
+                Assert.True(next > at, import);
+                at = next;
+            }
+            Assert.DoesNotContain("Error importing", conversion.Report);
             Assert.Contains("Customer Invoices ImportedCustomer Invoice 'Unknown Ltd' was not imported as it doesn't have an ID or Customer Code.", conversion.Report);
-            Assert.Equal(new[] { "The financial year was not imported" }.Length, 1);
-            Assert.Equal(new DateTime(2025, 4, 1), new BRSecurity(conversion.Session).GetApplicationSettingsContext().System_FinancialYear);
+            DOApplicationSettingContext settings = new BRSecurity(conversion.Session).GetApplicationSettingsContext();
+            Assert.Equal(new DateTime(2025, 4, 1), settings.System_FinancialYear);
+            Assert.Equal(conversion.Get<DOFinAccountGL>(x => x.AccountCode == "4000").Single().AccountID, settings.Financials_CtlLnkTradeInSales);
             Assert.Equal(500, new BRAdmin(conversion.Session).GetNextAuditNumAndUpdate(AuditNumType.FinJournal));
         }
 
@@ -142,6 +165,9 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(1, lines[0].TaxGroupID);
             Assert.Equal("Deliver on Friday", lines[1].Notes);
             Assert.Equal(2, lines[1].TaxGroupID);
+            List<DOCustomFieldValue> values = new BRCustomField(conversion.Session).GetCustomFieldValues(invoice.InvoiceID, MellelixEntity.CustomerInvoice, false);
+            Assert.Equal(8, values.Count);
+            Assert.Equal("North site", values.Single(x => x.CustomField.FieldDisplayName == "Site").Value);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.Threading;
 using Mellelix.BRGeneral.LicenceService;
 using Mellelix.Stubs.LicenceServer;
 using Xunit;
@@ -12,6 +13,21 @@ namespace Mellelix.BRGeneral.Tests
     {
         [Fact]
         public void EveryOperationReachesTheServiceAndReportsItsRefusal()
+        {
+            // Mono's ServiceHost leaves an ambient System.Transactions transaction on the thread that
+            // opens it, which later database work on that thread would join: WCF runs on a thread of its own.
+            Exception error = null;
+            Thread caller = new Thread(() =>
+            {
+                try { CallEveryOperation(); }
+                catch (Exception ex) { error = ex; }
+            });
+            caller.Start();
+            caller.Join();
+            if (error != null) throw error;
+        }
+
+        private static void CallEveryOperation()
         {
             var client = new LicenceServiceSoapClient("LicenceService.LicenceServiceSoap");
             ServiceHost host = LicenceServerStandIn.Start(client.Endpoint.Address.Uri);

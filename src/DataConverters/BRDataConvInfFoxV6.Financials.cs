@@ -144,6 +144,7 @@ namespace Mellelix.BRGeneral.DataConverters
                             budget = CurrentBRLookup.CreateLookupExternal(LookupExternal.Finance_Budgets);
                             budget.Description = "Budget";
                             CurrentBRSecurity.SaveOrUpdate(session, budget);
+                            LookupCache.InvalidateDataObjectList(CurrentBRAdmin.GetCurrentDatabaseName(), "LookupExternal." + LookupExternal.Finance_Budgets);
                         }
                     }
                     DOFinAccountBudget accountBudget = new DOFinAccountBudget();

@@ -91,9 +91,10 @@ namespace Mellelix.BRGeneral.DataConverters
 
         /// <summary>
         /// Imports the rows of a FoxPro table: with PurgeAllData the rows of purgeEntity (an HQL
-        /// entity with an optional where clause; null for none) are deleted first; importRow then saves each row in
-        /// one transaction and returns null, or the reason it skipped the row, which is added to the
-        /// summary. Any error ends the import with the error text; nothing of the table is saved.
+        /// entity with an optional where clause; null for none) are deleted first; importRow then
+        /// saves each row in one session and transaction and returns null, or the reason it skipped
+        /// the row, which is added to the summary. Any error ends the import with the error text,
+        /// and what was saved in that transaction is rolled back.
         /// </summary>
         private string ImportRows(string plural, string singular, string sql, string purgeEntity, Func<DataRow, ISession, string> importRow)
         {
