@@ -634,7 +634,6 @@ namespace Mellelix.BRGeneral.DataConverters
         {
             // The value read is the stored amount, which is treated as ex tax. Tax is added at the
             // rate's percentage. Example: 100 at rate 15 gives 115.00.
-            if (line == null) { return; }
             decimal tradeInValueExTax = line.TradeInValueIncludingTax;
             DOFinTaxRate taxRate = line.TaxRateObject;
             if (line != null && tradeInValueExTax != 0)
