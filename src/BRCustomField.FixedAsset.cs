@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Mellelix.CommonUtilities;
-using Mellelix.DataAccess;
 using Mellelix.DataObjects;
 
 namespace Mellelix.BRGeneral
@@ -19,7 +18,7 @@ namespace Mellelix.BRGeneral
         /// </summary>
         public List<DOCustomFieldValue> GetFixedAssetCustomFieldValues(int assetID, int assetTypeID, bool includeInactive)
         {
-            return new DABase(SessionConnectionString).GetList(new List<Expression<Func<DOCustomFieldValue, bool>>>
+            return CurrentDACustomField.GetList(new List<Expression<Func<DOCustomFieldValue, bool>>>
                 {
                     x => x.Entity == MellelixEntity.FixedAsset && x.EntityID == assetID && !x.IsDeleted
                          && x.CustomField.Entity == MellelixEntity.FixedAsset
