@@ -52,8 +52,7 @@ namespace Mellelix.BRGeneral
         public bool OnPreUpdate(PreUpdateEvent e)
         {
             // The listener is shared by every session: find the acting user anew for each record.
-            UserServerSession = null;
-            int mUserID = SessionUserID;
+            int mUserID = new BRAudit().SessionUserID;
             DateTime now = DateTime.Now;
 
             // Returning false lets the update go ahead. The state array is changed in place so the
@@ -75,8 +74,7 @@ namespace Mellelix.BRGeneral
 
         public bool OnPreInsert(PreInsertEvent e)
         {
-            UserServerSession = null;
-            int mUserID = SessionUserID;
+            int mUserID = new BRAudit().SessionUserID;
             DateTime now = DateTime.Now;
 
             SetCreatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, mUserID, now);
@@ -423,10 +421,9 @@ namespace Mellelix.BRGeneral
             DOStaffResult staffResult;
             foreach (var auditChange in auditChanges)
             {
-                // Staff are matched on StaffMemberID against CreatedBy. CreatedBy holds the user
-                // ID stamped in OnPreInsert, so a name appears only where those IDs coincide.
+                // CreatedBy holds the user ID stamped in OnPreInsert, so staff are matched on UserID.
                 // Unmatched changes keep an empty CreatedByName.
-                staffResult = staffResults.FirstOrDefault(x => x.StaffMemberID == auditChange.CreatedBy);
+                staffResult = staffResults.FirstOrDefault(x => x.UserID == auditChange.CreatedBy);
                 if (staffResult != null)
                 {
                     if (staffResult.ContactDetail == null)

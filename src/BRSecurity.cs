@@ -100,8 +100,7 @@ namespace Mellelix.BRGeneral
 
         private Dictionary<string, DOApplicationSetting> GetApplicationSettings()
         {
-            return CurrentDASecurity.GetList(new List<Expression<Func<DOApplicationSetting, bool>>>())
-                                    .GroupBy(x => x.Name).ToDictionary(g => g.Key, g => g.First());
+            return CurrentDASecurity.GetList(new List<Expression<Func<DOApplicationSetting, bool>>>()).ToDictionary(x => x.Name);
         }
 
         #endregion

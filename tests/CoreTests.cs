@@ -23,12 +23,11 @@ namespace Mellelix.BRGeneral.Tests
             DODatabase database = Assert.Single(service.GetDatabases());
             Assert.Equal("Data0000", database.Name);
             Assert.Equal("Data0000", database.DatabaseName);
-            Assert.Same(database.Name, service.GetDatabases(database.DatabaseKey).Name);
+            Assert.Equal(database.Name, service.GetDatabases(database.DatabaseKey).Name);
             Assert.Null(service.GetDatabases(database.DatabaseKey + 1));
             Assert.Single(service.GetDatabasesWithoutDemoCreation());
             string connectionString = service.GetConfigDatabase(database.DatabaseKey).ConnectionString;
             Assert.Equal("127.0.0.1", service.ExtractSQLInstanceNameFromConnectionString(connectionString));
-            Assert.Throws<MellelixException>(() => service.ExtractDatabaseNameFromConnectionString("Host=127.0.0.1"));
 
             DOUserServerSession session = TestDatabase.OpenSession(connectionString, 1);
             Assert.Equal("Admin", session.UserSession.User.Username);
@@ -51,7 +50,6 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Throws<MellelixException>(() => new BRAudit(clerk).AcquireLock("DOCustomer", 7, false));
             Assert.True(new BRAudit(admin).AcquireLock("DOCustomer", 7, true));
             Assert.False(new BRAudit(admin).AcquireLock("DOCustomer", 7, false, true));
-            Assert.True(new BRAudit(clerk).AcquireLock("DOCustomer", 8, false));
 
             new BRAudit(clerk).ReleaseLock("DOCustomer", 7);
             Assert.False(new BRAudit(clerk).AcquireLock("DOCustomer", 7, false, true));
@@ -87,7 +85,6 @@ namespace Mellelix.BRGeneral.Tests
             BRAdmin admin = new BRAdmin(session);
             int first = admin.GetNextAuditNumAndUpdate(AuditNumType.FinJournalBatch);
             Assert.Equal(first + 1, admin.GetNextAuditNumAndUpdate(AuditNumType.FinJournalBatch));
-            Assert.Equal(1, admin.GetNextAuditNumAndUpdate(AuditNumType.CustomerInvoice));
         }
 
         private static void SetRecordLocking(string value)

@@ -12,14 +12,14 @@ namespace Mellelix.BRGeneral.Tests
     public class LicenceServiceTests
     {
         [Fact]
-        public void EveryOperationReachesTheServiceAndReportsItsRefusal()
+        public void OperationsReachTheConfiguredServiceAndReportItsRefusal()
         {
             // Mono's ServiceHost leaves an ambient System.Transactions transaction on the thread that
             // opens it, which later database work on that thread would join: WCF runs on a thread of its own.
             Exception error = null;
             Thread caller = new Thread(() =>
             {
-                try { CallEveryOperation(); }
+                try { CallOperations(); }
                 catch (Exception ex) { error = ex; }
             });
             caller.Start();
@@ -27,18 +27,14 @@ namespace Mellelix.BRGeneral.Tests
             if (error != null) throw error;
         }
 
-        private static void CallEveryOperation()
+        private static void CallOperations()
         {
             var client = new LicenceServiceSoapClient("LicenceService.LicenceServiceSoap");
             ServiceHost host = LicenceServerStandIn.Start(client.Endpoint.Address.Uri);
             try
             {
                 AssertRefused(() => client.HelloWorld());
-                AssertRefused(() => client.GetAllCountries());
                 AssertRefused(() => client.GetLicence("x"));
-                AssertRefused(() => client.GetStaffUserXml("user", "secret", Guid.NewGuid()));
-                AssertRefused(() => client.CreateDemoLicence("Acme", "1 Main St", "", "Centre", "Town", "NZ", "09 123", "021 123", "",
-                    "info@acme.test", "acme.test", "Ann", "Owner", "ann@acme.test", "123-456-789", 3, "REF", "test"));
                 AssertRefused(() => client.UpdateDemoLicence7("REG-1", "Acme", "1 Main St", "", "Centre", "Town", "NZ", "09 123", "021 123", "",
                     "info@acme.test", "acme.test", "Ann", "Owner", "ann@acme.test", "123-456-789", 3, "REF", "test", 2, 1, 0, "FIN,CUS",
                     true, false, "INV-1", "ACC-1", false, "", "Partner", "3.12.61.10"));

@@ -27,10 +27,7 @@ namespace Mellelix.CommonUtilities
         Admin = 1,
         Financial = 2,
         Financials = 3,
-        FixedAssets = 4,
-        Customers = 5,
-        Products = 6,
-        Security = 7
+        FixedAssets = 4
     }
 
     public enum EventLogEntryTypeMellelix

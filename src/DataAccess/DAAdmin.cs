@@ -96,11 +96,9 @@ namespace Mellelix.DataAccess
                 DOAuditNumber auditNumber = session.CreateQuery("from DOAuditNumber a where a.AuditNumType = :type")
                                                    .SetParameter("type", type)
                                                    .SetLockMode("a", LockMode.Upgrade)
-                                                   .UniqueResult<DOAuditNumber>()
-                                            ?? new DOAuditNumber { AuditNumType = type, NextNumber = 1 };
+                                                   .UniqueResult<DOAuditNumber>();
                 int next = auditNumber.NextNumber;
                 auditNumber.NextNumber = next + 1;
-                session.SaveOrUpdate(auditNumber);
                 tx.Commit();
                 return next;
             }

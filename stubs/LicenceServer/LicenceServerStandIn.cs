@@ -36,8 +36,6 @@ namespace Mellelix.Stubs.LicenceServer
         /// <summary>Opens a ServiceHost on BasicHttpBinding (SOAP 1.1, like the ASMX service) at the address. Close it to stop.</summary>
         public static ServiceHost Start(Uri address)
         {
-            if (address == null)
-                throw new ArgumentNullException(nameof(address));
             var host = new ServiceHost(new RefusingLicenceService(), address);
             host.AddServiceEndpoint(typeof(IRefusingLicenceService), new BasicHttpBinding(), "");
             host.Open();

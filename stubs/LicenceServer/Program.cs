@@ -11,11 +11,6 @@ namespace Mellelix.Stubs.LicenceServer
         public static int Main(string[] args)
         {
             string setting = ConfigurationManager.AppSettings[LicenceServerStandIn.AddressSettingKey];
-            if (string.IsNullOrWhiteSpace(setting))
-            {
-                Console.Error.WriteLine("appSetting '" + LicenceServerStandIn.AddressSettingKey + "' is missing from LicenceServer.exe.config");
-                return 1;
-            }
             var host = LicenceServerStandIn.Start(new Uri(setting));
             try
             {
@@ -24,7 +19,7 @@ namespace Mellelix.Stubs.LicenceServer
             }
             finally
             {
-                try { host.Close(); } catch { host.Abort(); }
+                host.Close();
             }
             return 0;
         }

@@ -10,7 +10,6 @@ namespace Mellelix.DataObjects.Transient
     public class DOApplicationSettingContext
     {
         public DateTime System_FinancialYear { get; set; }
-        public int System_BaseCurrency { get; set; }
         public string System_ResourceType { get; set; }
         public bool Customers_AutoNumberCustomerAccountID { get; set; }
         public int Customers_DefaultPaymentTermNumDays { get; set; }

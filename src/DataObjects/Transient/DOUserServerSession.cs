@@ -49,7 +49,7 @@ namespace Mellelix.DataObjects.Transient
 
     /// <summary>
     /// The sessions of the service by their ID. A call that carries no session ID works for the
-    /// session last handed to a business rule object on its thread.
+    /// session last handed to a business rule object on its thread; an unknown ID has no session.
     /// </summary>
     public static class DOServerSession
     {
@@ -77,7 +77,11 @@ namespace Mellelix.DataObjects.Transient
             lock (_sessions)
             {
                 DOUserServerSession session;
-                return _sessions.TryGetValue(sessionID, out session) ? session : _current;
+                if (!_sessions.TryGetValue(sessionID, out session) && sessionID == Guid.Empty)
+                {
+                    session = _current;
+                }
+                return session;
             }
         }
     }
