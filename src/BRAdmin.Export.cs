@@ -4,11 +4,9 @@ using System.Linq;
 using System.Reflection;
 using Mellelix.CommonUtilities;
 using Mellelix.CommonUtilities.Exceptions;
+using Mellelix.DataObjects.FixedAsset;
 using Mellelix.DataObjects.ImportExport;
-using NHibernate;
 using NHibernate.Criterion;
-using NHibernate.Engine;
-using NHibernate.SqlCommand;
 
 namespace Mellelix.BRGeneral
 {
@@ -19,8 +17,8 @@ namespace Mellelix.BRGeneral
     {
         /// <summary>
         /// One equality criterion per parameter with a value: the routine field the parameter
-        /// names gives the property. A parameter naming a field outside the routine, or a custom
-        /// field, is an error.
+        /// names gives the fixed asset property, and the text is converted to its type. A
+        /// parameter naming a field outside the routine, or a custom field, is skipped.
         /// </summary>
         private List<ICriterion> BuildExportDataCriteria(IList<DOImportExportRoutineField> fields, List<DOImportExportParameter> parameters)
         {
@@ -30,57 +28,14 @@ namespace Mellelix.BRGeneral
             {
                 DOImportExportRoutineField routineField = fields.FirstOrDefault(x => x.ImportExportField.ImportExportFieldID == parameter.ImportExportFieldID);
 
-                if ((routineField == null) || (routineField.ImportExportField.CustomFieldID != 0))
+                if ((routineField != null) && (routineField.ImportExportField.CustomFieldID == 0))
                 {
-                    throw new MellelixException(string.Format("The parameter field ({0}) is not a property field of the routine.", parameter.ImportExportFieldID));
+                    string name = routineField.ImportExportField.ObjectPropertyName;
+                    criteria.Add(Restrictions.Eq(name, ObjectValueTypeConverter.GetObjectFromString(parameter.Value, typeof(DOFixedAsset).GetProperty(name).PropertyType)));
                 }
-
-                criteria.Add(new TextValueEqExpression(routineField.ImportExportField.ObjectPropertyName, parameter.Value));
             }
 
             return criteria;
-        }
-
-        /// <summary>
-        /// Equality of a property with a value given as text, converted to the property's type
-        /// when the query is built (the routine does not know its entity's types).
-        /// </summary>
-        private class TextValueEqExpression : AbstractCriterion
-        {
-            private readonly string _propertyName;
-            private readonly string _value;
-
-            public TextValueEqExpression(string propertyName, string value)
-            {
-                _propertyName = propertyName;
-                _value = value;
-            }
-
-            private ICriterion Typed(ICriteria criteria, ICriteriaQuery criteriaQuery)
-            {
-                Type type = criteriaQuery.GetTypeUsingProjection(criteria, _propertyName).ReturnedClass;
-                return Restrictions.Eq(_propertyName, ObjectValueTypeConverter.GetObjectFromString(_value, type));
-            }
-
-            public override SqlString ToSqlString(ICriteria criteria, ICriteriaQuery criteriaQuery)
-            {
-                return Typed(criteria, criteriaQuery).ToSqlString(criteria, criteriaQuery);
-            }
-
-            public override TypedValue[] GetTypedValues(ICriteria criteria, ICriteriaQuery criteriaQuery)
-            {
-                return Typed(criteria, criteriaQuery).GetTypedValues(criteria, criteriaQuery);
-            }
-
-            public override IProjection[] GetProjections()
-            {
-                return null;
-            }
-
-            public override string ToString()
-            {
-                return _propertyName + " = " + _value;
-            }
         }
 
         /// <summary>

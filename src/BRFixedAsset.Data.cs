@@ -123,7 +123,7 @@ namespace Mellelix.BRGeneral
                 {
                     x => x.AssetID == assetID && x.Depreciation.LookupID == depreciationID && !x.IsDeleted
                 }, session);
-            DOFixedAssetBookValue bookValue = new DOFixedAssetBookValue { AssetID = assetID, DepreciationID = depreciationID, MonthEnd = monthEnd, Cost = asset.PurchaseCost };
+            DOFixedAssetBookValue bookValue = new DOFixedAssetBookValue { Cost = asset.PurchaseCost };
 
             if (depreciation == null)
             {

@@ -61,22 +61,11 @@ namespace Mellelix.BRGeneral
         }
 
         /// <summary>
-        /// Saves a product with a code that no other product has; a product without one is refused
-        /// (an exception, or unsaved when suppressExceptions).
+        /// Saves a product. Nothing is validated here, so suppressExceptions is unused; the
+        /// caller checks the code itself.
         /// </summary>
         public DOProduct SaveProduct(DOProduct product, bool suppressExceptions)
         {
-            if (String.IsNullOrWhiteSpace(product.ProductCode))
-            {
-                GetValidationResult(suppressExceptions, "A product code must be entered.");
-                return product;
-            }
-            if (!IsProductCodeUnique(product.ProductCode, product.ProductID))
-            {
-                GetValidationResult(suppressExceptions, String.Format("The product code {0} is already in use.", product.ProductCode));
-                return product;
-            }
-
             using (ISession session = CurrentDAProducts.OpenSession())
             {
                 using (ITransaction transaction = session.BeginTransaction())

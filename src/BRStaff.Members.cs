@@ -33,7 +33,7 @@ namespace Mellelix.BRGeneral
             return new DABase(SessionConnectionString)
                 .GetList(new List<Expression<Func<DOStaffMember, bool>>> { x => !x.IsDeleted && ((includeActive && x.IsActive) || (includeInactive && !x.IsActive)) })
                 .OrderBy(x => x.StaffMemberID)
-                .Select(x => new DOStaffResult { StaffMemberID = x.StaffMemberID, ContactDetailID = x.ContactDetailID })
+                .Select(x => new DOStaffResult { StaffMemberID = x.StaffMemberID, UserID = x.UserID, ContactDetailID = x.ContactDetailID })
                 .ToList();
         }
     }

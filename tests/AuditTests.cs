@@ -101,6 +101,7 @@ namespace Mellelix.BRGeneral.Tests
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             DOUserServerSession admin = TestDatabase.CreateSession("audit_changes");
+            AddStaffMember(admin, 0, "No", "Logon");
             AddStaffMember(admin, 1, "Ann", "Admin");
             BRAudit audit = new BRAudit(admin);
 

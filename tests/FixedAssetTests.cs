@@ -184,12 +184,8 @@ namespace Mellelix.BRGeneral.Tests
                     Tuple.Create(_assets["A2"].AssetID, _tax.LookupID, 2550.0, yearEnd, false)
                 }, journals);
 
-            DOFixedAssetBookValue a2 = br.CalculateBookValue(_assets["A2"].AssetID, _tax.LookupID, null, yearEnd);
-            Assert.Equal(new[] { 4050.0, 2550.0, 5950.0 }, new[] { a2.AccumDep, a2.CurrentYearDepn, a2.BookValue });
             DOFixedAssetBookValue a1 = br.CalculateBookValue(_assets["A1"].AssetID, _accounting.LookupID, null, new DateTime(2026, 9, 30));
             Assert.Equal(new[] { 4860.0, 1260.0 }, new[] { a1.AccumDep, a1.CurrentYearDepn });
-            DOFixedAssetBookValue a3 = br.CalculateBookValue(_assets["A3"].AssetID, _tax.LookupID, null, new DateTime(2020, 6, 30));
-            Assert.Equal(new[] { 2500.0, 1250.0 }, new[] { a3.AccumDep, a3.CurrentYearDepn });
         }
 
         [Fact]

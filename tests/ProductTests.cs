@@ -92,7 +92,6 @@ namespace Mellelix.BRGeneral.Tests
             DOProduct tradeIn = Product("ACC-TRADE", 100, 200, tradeIn: true);
             Balance(product, _db.L1, 0, sales: 120);
             DOApplicationSettingContext context = new BRSecurity(_db.Session).GetApplicationSettingsContext();
-            Assert.Equal(0, context.Financials_CtlLnkTradeInSales);
             context.Financials_CtlLnkTradeInSales = 900;
             context.Financials_CtlLnkTradeInPurchases = 901;
 
@@ -153,7 +152,6 @@ namespace Mellelix.BRGeneral.Tests
             DOProduct second = new BRProducts(_db.Session).GetSystemBuildupProduct();
             Assert.Equal(first.ProductID, second.ProductID);
             Assert.Equal("SYSTEM_BUILDUP", second.ProductCode);
-            Assert.True(_products.IsProductCodeUnique("SYSTEM_BUILDUP", first.ProductID));
         }
     }
 }

@@ -10,21 +10,14 @@ using System.Xml;
 namespace DataDynamics.ActiveReports
 {
     /// <summary>
-    /// Stand-in report: a layout, a data table, parameters, and a plain-text rendering.
+    /// Stand-in report: a layout, a data table and a plain-text rendering.
     /// </summary>
     public class ActiveReport
     {
         private readonly List<string> dataFields = new List<string>();
         private string rendered = string.Empty;
 
-        public ActiveReport()
-        {
-            Parameters = new ParameterCollection();
-        }
-
         public object DataSource { get; set; }
-
-        public ParameterCollection Parameters { get; private set; }
 
         /// <summary>
         /// Reads the .rpx layout XML and keeps the names of its bound fields in document order.
@@ -65,7 +58,7 @@ namespace DataDynamics.ActiveReports
                     List<string> values = new List<string>();
                     foreach (string field in dataFields)
                     {
-                        values.Add(table.Columns.Contains(field) ? row[field].ToString() : string.Empty);
+                        values.Add(row[field].ToString());
                     }
                     text.AppendLine(string.Join("\t", values));
                 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace Mellelix.DataObjects.FixedAsset
 {
     /// <summary>How a depreciation reduces an asset's value each year.</summary>
@@ -30,9 +28,6 @@ namespace Mellelix.DataObjects.FixedAsset
     /// </summary>
     public class DOFixedAssetBookValue
     {
-        public int AssetID { get; set; }
-        public int DepreciationID { get; set; }
-        public DateTime MonthEnd { get; set; }
         public double Cost { get; set; }
         public double AccumDep { get; set; }
         public double CurrentYearDepn { get; set; }

@@ -48,8 +48,6 @@ namespace Mellelix.DataObjects.FixedAsset
     {
         public int FixedAssetJournalExportID { get; set; }
         public DateTime ExportDate { get; set; }
-        public DateTime PeriodEndDate { get; set; }
-        public int AuditNum { get; set; }
         public string Notes { get; set; }
     }
 }

@@ -97,8 +97,6 @@ namespace Mellelix.DataObjects.Mapping
         public DOFixedAssetJournalExportMap() : base("FixedAssetJournalExport", x => x.FixedAssetJournalExportID)
         {
             Property(x => x.ExportDate);
-            Property(x => x.PeriodEndDate);
-            Property(x => x.AuditNum);
             Property(x => x.Notes);
         }
     }

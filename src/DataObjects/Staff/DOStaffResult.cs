@@ -7,6 +7,7 @@ namespace Mellelix.DataObjects.Staff
     public class DOStaffResult
     {
         public int StaffMemberID { get; set; }
+        public int UserID { get; set; }
         public int ContactDetailID { get; set; }
         public DOContactDetail ContactDetail { get; set; }
     }
