@@ -56,13 +56,17 @@ namespace Mellelix.BRGeneral.Tests
 
             public Conversion()
             {
-                // A product whose code the FoxPro products repeat, and the default tax group (Z, the
-                // second GST code imported) for unknown GST codes.
+                // A product whose code the FoxPro products repeat, a customer that the purge replaces,
+                // and the default tax group (Z, the second GST code imported) for unknown GST codes.
                 BRProducts products = new BRProducts(Session);
                 DOProduct existing = products.CreateProduct();
                 existing.ProductCode = "P100";
                 existing.Description = "Existing widget";
                 products.SaveProduct(existing);
+                BRCustomers customers = new BRCustomers(Session);
+                DOCustomer purged = customers.CreateCustomer();
+                purged.CustomerIDNatural = purged.CustomerCode = "C001";
+                customers.SaveCustomer(purged);
                 BRSecurity security = new BRSecurity(Session);
                 DOApplicationSettingContext settings = security.GetApplicationSettingsContext();
                 settings.Financials_DefaultTaxGroup = 2;
@@ -180,7 +184,8 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Contains("Account 'Sales again' was not imported as the account code 4000 is not unique.", conversion.Report);
             Assert.Contains("A balance of account 6000 was not imported as its month 13 is not 1 to 12.", conversion.Report);
             Assert.Equal(1, conversion.Get<DOFixedAsset>(x => x.AssetCode == "V1").Single().Quantity);
-            Assert.Contains("C001", conversion.Get<DOCustomer>(x => x.CustomerIDNatural == "C001").Select(x => x.CustomerCode));
+            Assert.Equal("Acme Ltd", conversion.Get<DOCustomer>(x => x.CustomerIDNatural == "C001").Single().TradingName);
+            Assert.All(conversion.Get<DOFinJournal>(x => x.AccountID > 0), x => Assert.Equal(7, x.BatchID));
         }
     }
 }

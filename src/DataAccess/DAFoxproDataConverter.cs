@@ -13,6 +13,8 @@ namespace Mellelix.DataAccess
     /// </summary>
     public class DAFoxproDataConverter
     {
+        private readonly string _connectionString;
+
         static DAFoxproDataConverter()
         {
             SQLitePCL.Batteries_V2.Init();
@@ -28,10 +30,8 @@ namespace Mellelix.DataAccess
             {
                 builder.DataSource = dataSource;
             }
-            ConnectionString = builder.ConnectionString;
+            _connectionString = builder.ConnectionString;
         }
-
-        public string ConnectionString { get; private set; }
 
         /// <summary>
         /// Runs the FoxPro SQL and returns its rows. A column selected twice is kept once.
@@ -39,7 +39,7 @@ namespace Mellelix.DataAccess
         public DataTable GetDataTable(string sql)
         {
             DataTable table = new DataTable();
-            using (SqliteConnection connection = new SqliteConnection(ConnectionString))
+            using (SqliteConnection connection = new SqliteConnection(_connectionString))
             using (SqliteCommand command = new SqliteCommand(sql, connection))
             {
                 connection.Open();

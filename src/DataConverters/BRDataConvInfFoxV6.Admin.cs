@@ -13,13 +13,15 @@ namespace Mellelix.BRGeneral.DataConverters
     {
         /// <summary>
         /// The staff (table staff). A row with neither first nor last name is skipped; a purge
-        /// replaces the staff members that have no login.
+        /// replaces the staff members that have no login, first deleting their contact details and
+        /// their fixed asset reconciliation users.
         /// </summary>
         public string ImportStaffMembers()
         {
             return ImportRows("Staff Members", "Staff Member",
                 " SELECT staff.code, staff.first, staff.last, staff.email, staff.phone, staff.mobile, staff.active FROM staff",
-                "DOStaffMember where UserID = 0",
+                new[] { "DOFixedAssetRecUser where StaffMember.StaffMemberID in (select s.StaffMemberID from DOStaffMember s where s.UserID = 0)",
+                        "DOContactDetail where ContactDetailID in (select s.ContactDetailID from DOStaffMember s where s.UserID = 0)", "DOStaffMember where UserID = 0" },
                 (row, session) =>
                 {
                     if (GetValueFromRow(row, "first") == string.Empty && GetValueFromRow(row, "last") == string.Empty)
@@ -44,7 +46,8 @@ namespace Mellelix.BRGeneral.DataConverters
 
         /// <summary>
         /// The first day of the current financial year (control.finyear) into the setting
-        /// System.FinancialYear; a blank date leaves the setting as it is.
+        /// System.FinancialYear; a blank date leaves the setting as it is. The setting is saved
+        /// through BRSecurity in a session of its own, outside the import's transaction.
         /// </summary>
         public string ImportFinancialYear()
         {

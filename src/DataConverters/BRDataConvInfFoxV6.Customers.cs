@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using Mellelix.DataObjects.Customers;
+using NHibernate.Linq;
 
 namespace Mellelix.BRGeneral.DataConverters
 {
@@ -7,18 +9,19 @@ namespace Mellelix.BRGeneral.DataConverters
     {
         /// <summary>
         /// The debtors (table debtors). The FoxPro code becomes both the customer ID and code, so
-        /// invoices find their customer by it. A debtor without a code, whose code exists, or that
-        /// fails the customer validation is skipped.
+        /// invoices find their customer by it. A debtor without a code or whose code is the ID or
+        /// code of a customer (checked in the import's transaction, which the purge and the rows
+        /// share) is skipped. A purge leaves the purged customers' contact details.
         /// </summary>
         public string ImportCustomers()
         {
             return ImportRows("Customers", "Customer",
                 " SELECT debtors.code, debtors.name, debtors.first, debtors.last, debtors.add1, debtors.add2, debtors.add3, debtors.postcode,"
-                + " debtors.phone, debtors.fax, debtors.email, debtors.crlimit, debtors.active FROM debtors", "DOCustomer",
+                + " debtors.phone, debtors.fax, debtors.email, debtors.crlimit, debtors.active FROM debtors", new[] { "DOCustomer" },
                 (row, session) =>
                 {
                     string code = GetValueFromRow(row, "code");
-                    if (code == string.Empty || !CurrentBRCustomers.IsCustomerIDNaturalUnique(code, 0))
+                    if (code == string.Empty || session.Query<DOCustomer>().Any(x => !x.IsDeleted && (x.CustomerIDNatural == code || x.CustomerCode == code)))
                     {
                         return String.Format("Customer '{0}' was not imported as its code '{1}' is blank or not unique.", GetValueFromRow(row, "name"), code);
                     }
@@ -38,11 +41,7 @@ namespace Mellelix.BRGeneral.DataConverters
                     customer.ContactDetail.Email = GetValueFromRow(row, "email");
                     customer.CreditLimit = (decimal)GetDouble(row, "crlimit");
                     customer.IsActive = GetBool(row, "active");
-                    if (!CurrentBRCustomers.ValidateCustomer(customer, false, true))
-                    {
-                        return String.Format("Customer '{0}' was not imported as it is not valid.", code);
-                    }
-                    CurrentBRCustomers.SaveCustomer(customer);
+                    CurrentBRSecurity.SaveOrUpdate(session, customer);
                     return null;
                 });
         }

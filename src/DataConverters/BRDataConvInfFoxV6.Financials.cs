@@ -24,16 +24,18 @@ namespace Mellelix.BRGeneral.DataConverters
 
         /// <summary>
         /// The GL chart (table glchart). Rows without a code, with a code already in the chart or
-        /// with an unknown type letter are skipped; a total row becomes a totalling account.
+        /// with an unknown type letter are skipped; a total row becomes a totalling account. A purge
+        /// first deletes the imported rows that point at the accounts.
         /// </summary>
         public string ImportChartOfAccounts()
         {
-            Dictionary<string, int> accounts = null;
             return ImportRows("Chart of Accounts", "Account",
-                " SELECT glchart.code, glchart.name, glchart.type, glchart.total, glchart.active FROM glchart", "DOFinAccountGL",
+                " SELECT glchart.code, glchart.name, glchart.type, glchart.total, glchart.active FROM glchart",
+                new[] { "DOFinAccountBalance", "DOFinAccountBudget", "DOFinJournal", "DOFinDailyBanking", "DOFinBankReconciliation", "DOFinPayee",
+                        "DOFinBankImport", "DOFinBankImportRule", "DOAssetGLCode", "DOFinAccountGL" },
                 (row, session) =>
                 {
-                    accounts = accounts ?? GetAccountIDs(session);
+                    Dictionary<string, int> accounts = GetAccountIDs(session);
                     string code = GetValueFromRow(row, "code");
                     FinancialAccountType accountType;
                     if (code == string.Empty)
@@ -71,9 +73,10 @@ namespace Mellelix.BRGeneral.DataConverters
                 (row, session) =>
                 {
                     int accountID;
-                    if (!GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "code"), out accountID))
+                    string skipped = FindAccount(session, row, "code", String.Format("Control link '{0}'", GetValueFromRow(row, "link")), out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("Control link '{0}' was not imported as the account {1} does not exist.", GetValueFromRow(row, "link"), GetValueFromRow(row, "code"));
+                        return skipped;
                     }
                     string name = "Financials.CtlLnk" + GetValueFromRow(row, "link");
                     DOApplicationSetting setting = session.Query<DOApplicationSetting>().FirstOrDefault(x => x.Name == name)
@@ -90,16 +93,15 @@ namespace Mellelix.BRGeneral.DataConverters
         /// </summary>
         public string ImportAccountBalances()
         {
-            Dictionary<string, int> accounts = null;
             return ImportRows("Account Balances", "Account Balance",
-                " SELECT glbal.code, glbal.branch, glbal.year, glbal.month, glbal.amount FROM glbal", "DOFinAccountBalance",
+                " SELECT glbal.code, glbal.branch, glbal.year, glbal.month, glbal.amount FROM glbal", new[] { "DOFinAccountBalance" },
                 (row, session) =>
                 {
-                    accounts = accounts ?? GetAccountIDs(session);
                     int accountID;
-                    if (!accounts.TryGetValue(GetValueFromRow(row, "code"), out accountID))
+                    string skipped = FindAccount(session, row, "code", "A balance", out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("A balance of account {0} was not imported as the account does not exist.", GetValueFromRow(row, "code"));
+                        return skipped;
                     }
                     if (GetInt(row, "month") < 1 || GetInt(row, "month") > 12)
                     {
@@ -123,18 +125,17 @@ namespace Mellelix.BRGeneral.DataConverters
         /// </summary>
         public string ImportAccountBudgets()
         {
-            Dictionary<string, int> accounts = null;
             DOLookupExternal budget = null;
             return ImportRows("Account Budgets", "Account Budget",
                 " SELECT glbudget.code, glbudget.year, glbudget.m1, glbudget.m2, glbudget.m3, glbudget.m4, glbudget.m5, glbudget.m6,"
-                + " glbudget.m7, glbudget.m8, glbudget.m9, glbudget.m10, glbudget.m11, glbudget.m12 FROM glbudget", "DOFinAccountBudget",
+                + " glbudget.m7, glbudget.m8, glbudget.m9, glbudget.m10, glbudget.m11, glbudget.m12 FROM glbudget", new[] { "DOFinAccountBudget" },
                 (row, session) =>
                 {
-                    accounts = accounts ?? GetAccountIDs(session);
                     int accountID;
-                    if (!accounts.TryGetValue(GetValueFromRow(row, "code"), out accountID))
+                    string skipped = FindAccount(session, row, "code", "A budget", out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("A budget of account {0} was not imported as the account does not exist.", GetValueFromRow(row, "code"));
+                        return skipped;
                     }
                     if (budget == null)
                     {
@@ -144,7 +145,7 @@ namespace Mellelix.BRGeneral.DataConverters
                             budget = CurrentBRLookup.CreateLookupExternal(LookupExternal.Finance_Budgets);
                             budget.Description = "Budget";
                             CurrentBRSecurity.SaveOrUpdate(session, budget);
-                            LookupCache.InvalidateDataObjectList(CurrentBRAdmin.GetCurrentDatabaseName(), "LookupExternal." + LookupExternal.Finance_Budgets);
+                            ClearCache();
                         }
                     }
                     DOFinAccountBudget accountBudget = new DOFinAccountBudget();
@@ -168,11 +169,11 @@ namespace Mellelix.BRGeneral.DataConverters
                 });
         }
 
-        /// <summary>The journal batches (table glbatch).</summary>
+        /// <summary>The journal batches (table glbatch); a purge first deletes the journals.</summary>
         public string ImportFinJournalBatches()
         {
             return ImportRows("Journal Batches", "Journal Batch",
-                " SELECT glbatch.batch, glbatch.date, glbatch.desc, glbatch.posted FROM glbatch", "DOFinJournalBatch",
+                " SELECT glbatch.batch, glbatch.date, glbatch.desc, glbatch.posted FROM glbatch", new[] { "DOFinJournal", "DOFinJournalBatch" },
                 (row, session) =>
                 {
                     DOFinJournalBatch batch = new DOFinJournalBatch();
@@ -186,27 +187,24 @@ namespace Mellelix.BRGeneral.DataConverters
         }
 
         /// <summary>
-        /// The GL journals (table gljnl), each joined to its imported batch by batch number (0
-        /// when there is none). Journals of unknown accounts are skipped.
+        /// The GL journals (table gljnl). A journal's batch ID is its FoxPro batch number, the
+        /// batch audit number, as journals carry it (BRAdmin's year close). Journals of unknown
+        /// accounts are skipped.
         /// </summary>
         public string ImportFinJournals()
         {
-            Dictionary<string, int> accounts = null;
-            Dictionary<int, int> batches = null;
             return ImportRows("Journals", "Journal",
-                " SELECT gljnl.code, gljnl.branch, gljnl.date, gljnl.batch, gljnl.audit, gljnl.debit, gljnl.credit, gljnl.desc, gljnl.ref FROM gljnl", "DOFinJournal",
+                " SELECT gljnl.code, gljnl.branch, gljnl.date, gljnl.batch, gljnl.audit, gljnl.debit, gljnl.credit, gljnl.desc, gljnl.ref FROM gljnl", new[] { "DOFinJournal" },
                 (row, session) =>
                 {
-                    accounts = accounts ?? GetAccountIDs(session);
-                    batches = batches ?? session.Query<DOFinJournalBatch>().ToList().GroupBy(x => x.BatchNumber).ToDictionary(x => x.Key, x => x.First().FinJournalBatchID);
-                    int accountID, batchID;
-                    if (!accounts.TryGetValue(GetValueFromRow(row, "code"), out accountID))
+                    int accountID;
+                    string skipped = FindAccount(session, row, "code", String.Format("Journal '{0}'", GetValueFromRow(row, "desc")), out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("Journal '{0}' was not imported as the account {1} does not exist.", GetValueFromRow(row, "desc"), GetValueFromRow(row, "code"));
+                        return skipped;
                     }
-                    batches.TryGetValue(GetInt(row, "batch"), out batchID);
                     DateTime transactionDate = GetValueFromRowAsDateTime(row, "date", GlobalConstants.MinimumDate);
-                    DOFinJournal journal = CurrentBRFinancial.CreateFinJournal(batchID, transactionDate, transactionDate, accountID, GetDouble(row, "debit"), GetDouble(row, "credit"),
+                    DOFinJournal journal = CurrentBRFinancial.CreateFinJournal(GetInt(row, "batch"), transactionDate, transactionDate, accountID, GetDouble(row, "debit"), GetDouble(row, "credit"),
                                                                               GetValueFromRow(row, "desc"), GetInt(row, "audit"), FinJournalSource.GeneralLedger, GetValueFromRow(row, "ref"), false, GetInt(row, "branch"));
                     // The balances are imported from glbal, so the journals do not add into them.
                     CurrentBRFinancial.SaveFinJournalsInternal(new List<DOFinJournal> { journal }, session, false);
@@ -218,13 +216,14 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinDailyBankings()
         {
             return ImportRows("Daily Bankings", "Daily Banking",
-                " SELECT banking.bank, banking.date, banking.amount, banking.ref, banking.banked FROM banking", "DOFinDailyBanking",
+                " SELECT banking.bank, banking.date, banking.amount, banking.ref, banking.banked FROM banking", new[] { "DOFinDailyBanking" },
                 (row, session) =>
                 {
                     int accountID;
-                    if (!GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "bank"), out accountID))
+                    string skipped = FindAccount(session, row, "bank", String.Format("Daily banking '{0}'", GetValueFromRow(row, "ref")), out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("Daily banking '{0}' was not imported as the bank account {1} does not exist.", GetValueFromRow(row, "ref"), GetValueFromRow(row, "bank"));
+                        return skipped;
                     }
                     DOFinDailyBanking banking = new DOFinDailyBanking();
                     banking.AccountID = accountID;
@@ -241,13 +240,14 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinBankReconciliation()
         {
             return ImportRows("Bank Reconciliations", "Bank Reconciliation",
-                " SELECT bankrec.bank, bankrec.stmtdate, bankrec.stmtbal, bankrec.complete FROM bankrec", "DOFinBankReconciliation",
+                " SELECT bankrec.bank, bankrec.stmtdate, bankrec.stmtbal, bankrec.complete FROM bankrec", new[] { "DOFinBankReconciliation" },
                 (row, session) =>
                 {
                     int accountID;
-                    if (!GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "bank"), out accountID))
+                    string skipped = FindAccount(session, row, "bank", "A bank reconciliation", out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("A bank reconciliation was not imported as the bank account {0} does not exist.", GetValueFromRow(row, "bank"));
+                        return skipped;
                     }
                     DOFinBankReconciliation reconciliation = new DOFinBankReconciliation();
                     reconciliation.AccountID = accountID;
@@ -266,7 +266,7 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinPayees()
         {
             return ImportRows("Payees", "Payee",
-                " SELECT payees.name, payees.bankacct, payees.code, payees.ref FROM payees", "DOFinPayee",
+                " SELECT payees.name, payees.bankacct, payees.code, payees.ref FROM payees", new[] { "DOFinPayee" },
                 (row, session) =>
                 {
                     if (GetValueFromRow(row, "name") == string.Empty)
@@ -274,7 +274,7 @@ namespace Mellelix.BRGeneral.DataConverters
                         return String.Format("A payee of bank account '{0}' was not imported as it has no name.", GetValueFromRow(row, "bankacct"));
                     }
                     int accountID;
-                    GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "code"), out accountID);
+                    FindAccount(session, row, "code", null, out accountID);
                     DOFinPayee payee = new DOFinPayee();
                     payee.Name = GetValueFromRow(row, "name");
                     payee.BankAccountNumber = GetValueFromRow(row, "bankacct");
@@ -289,7 +289,7 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinReportReprints()
         {
             return ImportRows("Report Reprints", "Report Reprint",
-                " SELECT reprints.report, reprints.title, reprints.date, reprints.audit FROM reprints", "DOFinReportReprint",
+                " SELECT reprints.report, reprints.title, reprints.date, reprints.audit FROM reprints", new[] { "DOFinReportReprint" },
                 (row, session) =>
                 {
                     if (GetValueFromRow(row, "report") == string.Empty)
@@ -310,13 +310,14 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinBankImports()
         {
             return ImportRows("Bank Imports", "Bank Import",
-                " SELECT bankimp.bank, bankimp.date, bankimp.amount, bankimp.other, bankimp.partic, bankimp.ref, bankimp.done FROM bankimp", "DOFinBankImport",
+                " SELECT bankimp.bank, bankimp.date, bankimp.amount, bankimp.other, bankimp.partic, bankimp.ref, bankimp.done FROM bankimp", new[] { "DOFinBankImport" },
                 (row, session) =>
                 {
                     int accountID;
-                    if (!GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "bank"), out accountID))
+                    string skipped = FindAccount(session, row, "bank", String.Format("Bank import '{0}'", GetValueFromRow(row, "other")), out accountID);
+                    if (skipped != null)
                     {
-                        return String.Format("Bank import '{0}' was not imported as the bank account {1} does not exist.", GetValueFromRow(row, "other"), GetValueFromRow(row, "bank"));
+                        return skipped;
                     }
                     DOFinBankImport bankImport = new DOFinBankImport();
                     bankImport.AccountID = accountID;
@@ -338,11 +339,11 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinBankImportRules()
         {
             return ImportRows("Bank Import Rules", "Bank Import Rule",
-                " SELECT bankrule.matchtext, bankrule.code, bankrule.desc FROM bankrule", "DOFinBankImportRule",
+                " SELECT bankrule.matchtext, bankrule.code, bankrule.desc FROM bankrule", new[] { "DOFinBankImportRule" },
                 (row, session) =>
                 {
                     int accountID;
-                    if (GetValueFromRow(row, "matchtext") == string.Empty || !GetAccountIDs(session).TryGetValue(GetValueFromRow(row, "code"), out accountID))
+                    if (GetValueFromRow(row, "matchtext") == string.Empty || FindAccount(session, row, "code", null, out accountID) != null)
                     {
                         return String.Format("Bank import rule '{0}' was not imported as it has no match text or its account {1} does not exist.", GetValueFromRow(row, "desc"), GetValueFromRow(row, "code"));
                     }
@@ -362,7 +363,7 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFinTaxDetail()
         {
             return ImportRows("Tax Detail", "Tax Rate",
-                " SELECT gsttax.code, gsttax.desc, gsttax.rate, gsttax.date FROM gsttax", "DOFinTaxRate",
+                " SELECT gsttax.code, gsttax.desc, gsttax.rate, gsttax.date FROM gsttax", new[] { "DOFinTaxRate" },
                 (row, session) =>
                 {
                     string code = GetValueFromRow(row, "code");

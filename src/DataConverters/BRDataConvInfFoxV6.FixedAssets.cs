@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mellelix.CommonUtilities;
+using Mellelix.DataObjects;
 using Mellelix.DataObjects.FixedAsset;
 using NHibernate;
 using NHibernate.Linq;
@@ -10,34 +11,51 @@ namespace Mellelix.BRGeneral.DataConverters
 {
     public partial class BRDataConvInfFoxV6
     {
-        /// <summary>The fixed asset types (table fatypes); blank or existing descriptions are skipped.</summary>
+        /// <summary>What a purge of the fixed assets deletes: the rows that point at them first.</summary>
+        private static readonly string[] FixedAssetsAndDependents =
+        {
+            "DOFixedAssetRecVariance", "DOFixedAssetRecAsset", "DOAssetDepreciation", "DOFixedAssetTransaction", "DOFixedAssetJournal", "DOFixedAsset"
+        };
+
+        /// <summary>
+        /// The fixed asset types (table fatypes); blank or existing descriptions are skipped. A purge
+        /// first deletes the assets and GL codes.
+        /// </summary>
         public string ImportFixedAssetTypes()
         {
-            return ImportRows("Fixed Asset Types", "Fixed Asset Type", " SELECT fatypes.type FROM fatypes", "DOFixedAssetType",
-                (row, session) =>
-                {
-                    string description = GetValueFromRow(row, "type");
-                    if (description == string.Empty || GetAssetTypeIDs(session).ContainsKey(description))
-                    {
-                        return String.Format("Fixed asset type '{0}' was not imported as it is blank or exists already.", description);
-                    }
-                    CurrentBRSecurity.SaveOrUpdate(session, new DOFixedAssetType { Description = description });
-                    return null;
-                });
+            return ImportFixedAssetNames("Type", " SELECT fatypes.type FROM fatypes", "type", FixedAssetsAndDependents.Concat(new[] { "DOAssetGLCode", "DOFixedAssetType" }),
+                                         GetAssetTypeIDs, description => new DOFixedAssetType { Description = description }, x => x.FixedAssetTypeID);
         }
 
-        /// <summary>The fixed asset locations (table falocs); blank or existing descriptions are skipped.</summary>
+        /// <summary>
+        /// The fixed asset locations (table falocs); blank or existing descriptions are skipped. A
+        /// purge first deletes the assets and the reconciliation users.
+        /// </summary>
         public string ImportFixedAssetLocations()
         {
-            return ImportRows("Fixed Asset Locations", "Fixed Asset Location", " SELECT falocs.location FROM falocs", "DOFixedAssetLocation",
+            return ImportFixedAssetNames("Location", " SELECT falocs.location FROM falocs", "location", FixedAssetsAndDependents.Concat(new[] { "DOFixedAssetRecUser", "DOFixedAssetLocation" }),
+                                         GetAssetLocationIDs, description => new DOFixedAssetLocation { Description = description }, x => x.FixedAssetLocationID);
+        }
+
+        /// <summary>
+        /// Imports the descriptions of a FoxPro table as fixed asset types or locations (kind);
+        /// blank descriptions or descriptions that exist already are skipped.
+        /// </summary>
+        private string ImportFixedAssetNames<T>(string kind, string sql, string column, IEnumerable<string> purge,
+                                                Func<ISession, Dictionary<string, int>> getIDs, Func<string, T> create, Func<T, int> id) where T : DOBase
+        {
+            return ImportRows("Fixed Asset " + kind + "s", "Fixed Asset " + kind, sql, purge,
                 (row, session) =>
                 {
-                    string description = GetValueFromRow(row, "location");
-                    if (description == string.Empty || GetAssetLocationIDs(session).ContainsKey(description))
+                    string description = GetValueFromRow(row, column);
+                    Dictionary<string, int> ids = getIDs(session);
+                    if (description == string.Empty || ids.ContainsKey(description))
                     {
-                        return String.Format("Fixed asset location '{0}' was not imported as it is blank or exists already.", description);
+                        return String.Format("Fixed asset {0} '{1}' was not imported as it is blank or exists already.", kind.ToLowerInvariant(), description);
                     }
-                    CurrentBRSecurity.SaveOrUpdate(session, new DOFixedAssetLocation { Description = description });
+                    T created = create(description);
+                    CurrentBRSecurity.SaveOrUpdate(session, created);
+                    ids.Add(description, id(created));
                     return null;
                 });
         }
@@ -49,7 +67,7 @@ namespace Mellelix.BRGeneral.DataConverters
         public string ImportFixedAssetGLCodes()
         {
             return ImportRows("Fixed Asset GL Codes", "Fixed Asset GL Code",
-                " SELECT faglcode.type, faglcode.asset, faglcode.accum, faglcode.deprn FROM faglcode", "DOAssetGLCode",
+                " SELECT faglcode.type, faglcode.asset, faglcode.accum, faglcode.deprn FROM faglcode", new[] { "DOAssetGLCode" },
                 (row, session) =>
                 {
                     int typeID, assetAccountID, accumAccountID, deprnAccountID;
@@ -57,10 +75,9 @@ namespace Mellelix.BRGeneral.DataConverters
                     {
                         return String.Format("The GL codes of fixed asset type '{0}' were not imported as the type does not exist.", GetValueFromRow(row, "type"));
                     }
-                    Dictionary<string, int> accounts = GetAccountIDs(session);
-                    accounts.TryGetValue(GetValueFromRow(row, "asset"), out assetAccountID);
-                    accounts.TryGetValue(GetValueFromRow(row, "accum"), out accumAccountID);
-                    accounts.TryGetValue(GetValueFromRow(row, "deprn"), out deprnAccountID);
+                    FindAccount(session, row, "asset", null, out assetAccountID);
+                    FindAccount(session, row, "accum", null, out accumAccountID);
+                    FindAccount(session, row, "deprn", null, out deprnAccountID);
                     DOAssetGLCode glCode = new DOAssetGLCode();
                     glCode.FixedAssetTypeID = typeID;
                     glCode.AssetAccountID = assetAccountID;
@@ -74,12 +91,12 @@ namespace Mellelix.BRGeneral.DataConverters
         /// <summary>
         /// The fixed asset register (table assets; type and location by description). An asset
         /// without a code or whose code exists is skipped; a quantity of 0 becomes 1, an unknown
-        /// type or location 0.
+        /// type or location 0. A purge first deletes the rows that point at the assets.
         /// </summary>
         public string ImportFixedAssets()
         {
             return ImportRows("Fixed Assets", "Fixed Asset",
-                " SELECT assets.code, assets.desc, assets.type, assets.location, assets.qty, assets.purdate, assets.cost, assets.disposed, assets.dispdate FROM assets", "DOFixedAsset",
+                " SELECT assets.code, assets.desc, assets.type, assets.location, assets.qty, assets.purdate, assets.cost, assets.disposed, assets.dispdate FROM assets", FixedAssetsAndDependents,
                 (row, session) =>
                 {
                     string code = GetValueFromRow(row, "code");
@@ -105,16 +122,14 @@ namespace Mellelix.BRGeneral.DataConverters
                 });
         }
 
-        private static Dictionary<string, int> GetAssetTypeIDs(ISession session)
+        private Dictionary<string, int> GetAssetTypeIDs(ISession session)
         {
-            return session.Query<DOFixedAssetType>().ToList().GroupBy(x => x.Description ?? string.Empty, StringComparer.OrdinalIgnoreCase)
-                          .ToDictionary(x => x.Key, x => x.First().FixedAssetTypeID, StringComparer.OrdinalIgnoreCase);
+            return GetIDs<DOFixedAssetType>(session, x => x.Description, x => x.FixedAssetTypeID);
         }
 
-        private static Dictionary<string, int> GetAssetLocationIDs(ISession session)
+        private Dictionary<string, int> GetAssetLocationIDs(ISession session)
         {
-            return session.Query<DOFixedAssetLocation>().ToList().GroupBy(x => x.Description ?? string.Empty, StringComparer.OrdinalIgnoreCase)
-                          .ToDictionary(x => x.Key, x => x.First().FixedAssetLocationID, StringComparer.OrdinalIgnoreCase);
+            return GetIDs<DOFixedAssetLocation>(session, x => x.Description, x => x.FixedAssetLocationID);
         }
     }
 }

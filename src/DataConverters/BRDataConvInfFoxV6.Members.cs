@@ -24,6 +24,7 @@ namespace Mellelix.BRGeneral.DataConverters
         private readonly DOApplicationSettingContext currentApplicationSettingContext;
         private readonly string _foxproConnectionString;
         private readonly string _foxproDataSource;
+        private readonly Dictionary<Type, Dictionary<string, int>> importIDs = new Dictionary<Type, Dictionary<string, int>>();
 
         public BRDataConvInfFoxV6(DOUserServerSession userServerSession, string connectionString, List<object> parameters, string dataSource)
             : base(userServerSession)
@@ -51,27 +52,27 @@ namespace Mellelix.BRGeneral.DataConverters
         }
 
         /// <summary>
-        /// Creates the customer invoice custom fields that the fldnames row names (itext1-6 as
-        /// text, idate1-2 as dates; a blank name stands for "U1".."U6" and "Date1", "Date2") and
-        /// that do not exist yet.
+        /// Creates the customer invoice custom fields that the fldnames row names (itext1-6 and
+        /// idate1-2; a blank name stands for "U1".."U6" and "Date1", "Date2") and that no active
+        /// field has yet, under the names SetCustomerInvoiceCustomFieldValues looks them up by.
         /// </summary>
         private void CreateCustomerInvoiceCustomFields(DataRow fieldNames)
         {
             List<string> names = new List<string>();
             for (int i = 1; i <= 6; i++)
             {
-                names.Add(GetValueFromRow(fieldNames, "itext" + i) == string.Empty ? "U" + i : GetValueFromRow(fieldNames, "itext" + i));
+                names.Add(fieldNames["itext" + i].ToString() == string.Empty ? "U" + i : fieldNames["itext" + i].ToString());
             }
             for (int i = 1; i <= 2; i++)
             {
-                names.Add(GetValueFromRow(fieldNames, "idate" + i) == string.Empty ? "Date" + i : GetValueFromRow(fieldNames, "idate" + i));
+                names.Add(fieldNames["idate" + i].ToString() == string.Empty ? "Date" + i : fieldNames["idate" + i].ToString());
             }
 
-            List<DOCustomField> existing = CurrentBRCustomField.GetCustomFields(MellelixEntity.CustomerInvoice, 0, false);
+            List<DOCustomField> existing = CurrentBRCustomField.GetCustomFields(MellelixEntity.CustomerInvoice, 0, true);
             using (ISession session = CurrentDADataConversion.OpenSession())
             using (ITransaction transaction = session.BeginTransaction())
             {
-                foreach (string name in names.Where(n => !existing.Any(x => x.FieldDisplayName == n)))
+                foreach (string name in names.Where(n => !existing.Any(x => x.FieldDisplayName.Equals(n))))
                 {
                     CurrentBRSecurity.SaveOrUpdate(session, new DOCustomField { Entity = MellelixEntity.CustomerInvoice, FieldDisplayName = name });
                 }
@@ -90,31 +91,31 @@ namespace Mellelix.BRGeneral.DataConverters
         }
 
         /// <summary>
-        /// Imports the rows of a FoxPro table: with PurgeAllData the rows of purgeEntity (an HQL
-        /// entity with an optional where clause; null for none) are deleted first; importRow then
-        /// saves each row in one session and transaction and returns null, or the reason it skipped
-        /// the row, which is added to the summary. Any error ends the import with the error text,
-        /// and what was saved in that transaction is rolled back.
+        /// Imports the rows of a FoxPro table in one session and transaction: with PurgeAllData
+        /// the HQL entities of purge (each with an optional where clause, the rows that point at
+        /// others first; null for none) are deleted; importRow then saves each row and returns
+        /// null, or the reason it skipped the row, which is added to the summary. Any error ends
+        /// the import with the error text and rolls back the purge and the rows. The name to ID
+        /// lookups of GetIDs are read afresh for each import.
         /// </summary>
-        private string ImportRows(string plural, string singular, string sql, string purgeEntity, Func<DataRow, ISession, string> importRow)
+        private string ImportRows(string plural, string singular, string sql, IEnumerable<string> purge, Func<DataRow, ISession, string> importRow)
         {
             string result = plural + " Imported";
             try
             {
                 callback.OnProgressUpdate("Importing " + plural);
                 DataTable rows = CurrentDAFoxproDataConverter.GetDataTable(sql);
-                if (PurgeAllData && purgeEntity != null)
-                {
-                    using (ISession session = CurrentDADataConversion.OpenSession())
-                    using (ITransaction transaction = session.BeginTransaction())
-                    {
-                        session.CreateQuery("delete from " + purgeEntity).ExecuteUpdate();
-                        transaction.Commit();
-                    }
-                }
+                importIDs.Clear();
                 using (ISession session = CurrentDADataConversion.OpenSession())
                 using (ITransaction transaction = session.BeginTransaction())
                 {
+                    if (PurgeAllData && purge != null)
+                    {
+                        foreach (string entity in purge)
+                        {
+                            session.CreateQuery("delete from " + entity).ExecuteUpdate();
+                        }
+                    }
                     for (int i = 0; i < rows.Rows.Count; i++)
                     {
                         callback.OnProgressUpdate(String.Format("Importing {0} {1} of {2}", singular, i + 1, rows.Rows.Count));
@@ -134,11 +135,38 @@ namespace Mellelix.BRGeneral.DataConverters
             return result;
         }
 
-        /// <summary>The IDs of the GL accounts by account code.</summary>
-        private static Dictionary<string, int> GetAccountIDs(ISession session)
+        /// <summary>
+        /// The IDs of the T rows by name (case-insensitive, the first of a name), read once per
+        /// import; an importer adds the rows it saves.
+        /// </summary>
+        private Dictionary<string, int> GetIDs<T>(ISession session, Func<T, string> name, Func<T, int> id)
         {
-            return session.Query<DOFinAccountGL>().ToList().GroupBy(x => x.AccountCode ?? string.Empty, StringComparer.OrdinalIgnoreCase)
-                          .ToDictionary(x => x.Key, x => x.First().AccountID, StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, int> ids;
+            if (!importIDs.TryGetValue(typeof(T), out ids))
+            {
+                ids = session.Query<T>().ToList().GroupBy(x => name(x) ?? string.Empty, StringComparer.OrdinalIgnoreCase)
+                             .ToDictionary(x => x.Key, x => id(x.First()), StringComparer.OrdinalIgnoreCase);
+                importIDs.Add(typeof(T), ids);
+            }
+            return ids;
+        }
+
+        /// <summary>The IDs of the GL accounts by account code.</summary>
+        private Dictionary<string, int> GetAccountIDs(ISession session)
+        {
+            return GetIDs<DOFinAccountGL>(session, x => x.AccountCode, x => x.AccountID);
+        }
+
+        /// <summary>
+        /// Finds the GL account whose code is in the row's column (0 when there is none) and
+        /// returns null, or the reason a row that needs it is skipped: "&lt;what&gt; was not
+        /// imported as the account &lt;code&gt; does not exist.".
+        /// </summary>
+        private string FindAccount(ISession session, DataRow row, string column, string what, out int accountID)
+        {
+            return GetAccountIDs(session).TryGetValue(GetValueFromRow(row, column), out accountID)
+                ? null
+                : String.Format("{0} was not imported as the account {1} does not exist.", what, GetValueFromRow(row, column));
         }
 
         private double GetDouble(DataRow row, string columnName)
