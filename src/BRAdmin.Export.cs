@@ -31,7 +31,14 @@ namespace Mellelix.BRGeneral
                 if ((routineField != null) && (routineField.ImportExportField.CustomFieldID == 0))
                 {
                     string name = routineField.ImportExportField.ObjectPropertyName;
-                    criteria.Add(Restrictions.Eq(name, ObjectValueTypeConverter.GetObjectFromString(parameter.Value, typeof(DOFixedAsset).GetProperty(name).PropertyType)));
+                    PropertyInfo property = typeof(DOFixedAsset).GetProperty(name);
+
+                    if (property == null)
+                    {
+                        throw new MellelixException(string.Format("The field '{0}' cannot be used to select the fixed assets.", name));
+                    }
+
+                    criteria.Add(Restrictions.Eq(name, ObjectValueTypeConverter.GetObjectFromString(parameter.Value, property.PropertyType)));
                 }
             }
 

@@ -248,10 +248,10 @@ namespace Mellelix.BRGeneral
                         {
                             e.CreatedByName = mDOStaffMember.ContactDetail.FirstName + " " + mDOStaffMember.ContactDetail.LastName;
                         }
-                        else
+                        else if (mUser != null)
                         {
-                            // With no staff member, this falls back to the login name. If GetUser
-                            // also finds nothing, mUser is null and this line throws.
+                            // With no staff member, this falls back to the login name. With no
+                            // user either (a background process), the entry has no creator name.
                             e.CreatedByName = mUser.Username;
                         }
                     }
@@ -506,10 +506,9 @@ namespace Mellelix.BRGeneral
                 entityString = entity.ToString();
                 keyString = ((AuditChangeEntityKey)key.Member).ToString();
 
-                // An audit key belongs to an entity when the key's enum name starts with the
-                // entity's enum name. An entity whose name is a prefix of another entity's name
-                // also picks up that other entity's keys.
-                if (keyString.StartsWith(entityString))
+                // An audit key belongs to the entity with the longest enum name that starts the
+                // key's enum name, so Customer does not pick up CustomerInvoice's keys.
+                if (Enum.GetNames(typeof(MellelixEntity)).Where(x => keyString.StartsWith(x)).OrderBy(x => x.Length).LastOrDefault() == entityString)
                 {
                     keys.Add(key);
                 }

@@ -13,12 +13,12 @@ namespace Mellelix.BRGeneral
         #region Customer Checks
 
         /// <summary>
-        /// True when no undeleted customer other than customerID has the natural ID.
+        /// True when no customer other than customerID, deleted or not, has the natural ID.
         /// </summary>
         public bool IsCustomerIDNaturalUnique(string customerIDNatural, int customerID)
         {
             var expressions = new List<Expression<Func<DOCustomer, bool>>>();
-            expressions.Add(x => x.CustomerIDNatural == customerIDNatural && x.CustomerID != customerID && !x.IsDeleted);
+            expressions.Add(x => x.CustomerIDNatural == customerIDNatural && x.CustomerID != customerID);
 
             return CurrentDACustomers.GetList(expressions).Count == 0;
         }

@@ -394,7 +394,7 @@ namespace Mellelix.BRGeneral
       {
         // When no recUser is given and the single enrolment is the current session's staff member,
         // that enrolment is adopted as recUser.
-        if ((recUser == null) & (recUsers[0].StaffMember.StaffMemberID == UserServerSession.UserSession.StaffMember.StaffMemberID))
+        if ((recUser == null) && (recUsers[0].StaffMember.StaffMemberID == UserServerSession.UserSession.StaffMember.StaffMemberID))
         {
           recUser = recUsers[0];
         }

@@ -92,6 +92,10 @@ namespace Mellelix.BRGeneral
                     case MellelixEntity.Product:
                         filePath = CombineWithinFolder(Path.Combine(filePath, @"Images\Products"), image.FileName);
                         break;
+
+                    case MellelixEntity.Customer:
+                        filePath = CombineWithinFolder(Path.Combine(filePath, @"Images\Customers"), image.FileName);
+                        break;
                 }
                 if (File.Exists(filePath))
                     isUnique = false;

@@ -82,6 +82,7 @@ namespace Mellelix.BRGeneral.Tests
 
             int id = new BRAudit(admin).LogException(new InvalidOperationException("outer", new Exception("inner cause")), EventCategory.Admin, "while testing");
             new BRAudit(clerk).LogEvent(EventLogEntryTypeMellelix.Warning, EventCategory.General, "clerk warning", "details");
+            new BRAudit(new DOUserServerSession { ConnectionString = admin.ConnectionString }).LogEvent(EventLogEntryTypeMellelix.Information, EventCategory.General, "Service started", "");
 
             string report = File.ReadAllText(Directory.GetFiles(reports).Except(before).Single());
             Assert.Contains("support@mellelix.test", report);
@@ -93,6 +94,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Contains("Message: inner cause", error.Description);
             Assert.EndsWith("while testing ", error.Description);
             Assert.Equal("Clerk", logs.Single(x => x.Title == "clerk warning").CreatedByName);
+            Assert.Null(logs.Single(x => x.Title == "Service started").CreatedByName);
             Assert.Empty(new BRAudit(admin).GetEventLogs(start.AddDays(-2), start.AddDays(-1)));
         }
 
@@ -119,7 +121,7 @@ namespace Mellelix.BRGeneral.Tests
             var stopCredit = Assert.Single(audit.GetAuditChangesByKey(MellelixEntity.Customer, 5, AuditChangeEntityKey.CustomerIsStopCredit));
             Assert.Equal("Stop credit", stopCredit.AuditDesc);
 
-            Assert.Equal(new[] { "Cost price", "Sell price" }, audit.GetAuditChangeEntityKeys(MellelixEntity.Product).Select(x => x.Description).OrderBy(x => x));
+            Assert.Equal(new[] { "Credit limit", "Stop credit" }, audit.GetAuditChangeEntityKeys(MellelixEntity.Customer).Select(x => x.Description).OrderBy(x => x));
         }
 
         private static DOUserServerSession AddUser(DOUserServerSession admin, string username)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Mellelix.CommonUtilities;
 using Mellelix.CommonUtilities.Exceptions;
 using Mellelix.DataAccess;
@@ -70,7 +71,9 @@ namespace Mellelix.BRGeneral.Tests
             customer.CustomFields = new BRCustomField(session).GetCustomFieldValues(0, MellelixEntity.Customer, true);
             customer.CustomFields[0].Value = "Gold";
             customer.Documents = new List<DOResource> { new DOResource { ResourceType = ResourceType.GenericDocument, Entity = MellelixEntity.Customer, FileName = "terms.txt", Description = "Terms", OriginalData = new byte[] { 1, 2 } } };
+            customer.Thumbnails = new List<DOResource> { new DOResource { ResourceType = ResourceType.Image, Entity = MellelixEntity.Customer, FileName = "logo.png", OriginalData = new byte[] { 3 } } };
             customers.SaveCustomer(customer);
+            Assert.EndsWith(Path.Combine("customers_save", "Images", "Customers"), Path.GetDirectoryName(customer.Thumbnails[0].FileLocation));
 
             DOCustomer saved = customers.GetCustomerByCustomerIDFull(customer.CustomerID);
             DOCustomFieldValue grade = Assert.Single(saved.CustomFields);
@@ -114,6 +117,13 @@ namespace Mellelix.BRGeneral.Tests
             }
             Assert.Equal(first.CustomerID, customers.GetCustomerByCustomerCode("FIRST").CustomerID);
             Assert.Equal(second.CustomerID, customers.GetCustomerByCustomerIDNatural(second.CustomerIDNatural).CustomerID);
+            // A deleted customer holds the next number: auto-numbering passes over it.
+            DOCustomer deleted = customers.CreateCustomer();
+            deleted.CustomerIDNatural = (int.Parse(deleted.CustomerIDNatural) + 1).ToString();
+            deleted.IsDeleted = true;
+            customers.SaveCustomer(deleted, true);
+            DOCustomer third = SaveNew(customers, "THIRD", null);
+            Assert.Equal(third.CustomerID, customers.GetCustomerByCustomerIDNatural(third.CustomerIDNatural).CustomerID);
 
             Assert.Null(customers.GetCustomerByCustomerIDFull(999));
             Assert.Null(customers.GetCustomerByCustomerIDLite(999));

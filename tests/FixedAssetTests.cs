@@ -139,13 +139,12 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Contains("'A5'", logs.Single(x => x.Title == "Reconciliation Warnings").Description);
             Assert.True(new BRAudit(clerk).AcquireLock(typeof(DOFixedAsset).FullName, "A1", false, true));
 
-            // Cancel: refused with two enrolments, allowed for the one left.
+            // Cancel: refused with two enrolments, allowed for the one left though the session's user has no staff member.
             DOFixedAssetReconciliation next = br.SaveReconciliation(br.CreateFixedAssetReconciliation(false));
             DOFixedAssetRecUser annNext = br.ReconciliationEnrolUser(_office, next, _ann, false);
             br.ReconciliationEnrolUser(_store, next, _bob, false);
             Assert.Throws<ValidationException>(() => br.ReconciliationCancel(next, annNext));
             br.ReconciliationRemoveUser(br.GetCurrentRecUser(next, _bob, _store));
-            _session.UserSession.StaffMember = _ann;
             br.ReconciliationCancel(next, annNext);
             Assert.Null(br.GetCurrentReconciliation());
             Assert.Empty(br.GetEnrolledRecUsers(next));
@@ -222,11 +221,14 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(new object[] { "Store", "5000", "0", DBNull.Value, "", DBNull.Value, DBNull.Value },
                          new[] { a3["AssetLocation"], a3["AccDepn1"], a3["CurrYearDepn1"], a3["DepnRate2"], a3["Notes"], a3["FinanceCompany"], a3["Serial"] });
 
+            Exception error = Assert.Throws<MellelixException>(() => new BRAdmin(_session).ExportFixedAsset(fields, new List<DOImportExportParameter> { new DOImportExportParameter { ImportExportFieldID = 4, Value = "Office" } }));
+            Assert.Contains("'AssetLocation'", error.Message);
+
             using (ISession s = _data.OpenSession())
             {
                 s.CreateQuery("update DOFixedAsset set AssetTypeID = 99 where AssetCode = 'A4'").ExecuteUpdate();
             }
-            Exception error = Assert.Throws<MellelixException>(() => new BRAdmin(_session).ExportFixedAsset(fields, new List<DOImportExportParameter>()));
+            error = Assert.Throws<MellelixException>(() => new BRAdmin(_session).ExportFixedAsset(fields, new List<DOImportExportParameter>()));
             Assert.Equal("The Fixed Asset Type (99) for Asset 'A4' cannot be found", error.Message);
             error = Assert.Throws<MellelixException>(() => new BRAdmin(_session).ExportFixedAsset(new List<DOImportExportRoutineField> { field("Colour", 0) }, new List<DOImportExportParameter>()));
             Assert.Contains("'A1'", error.Message);
