@@ -131,9 +131,9 @@ namespace Mellelix.BRGeneral
 
             // Get the financial year and the last valid financial date
             DateTime financialYear = appContext.System_FinancialYear;
-            // Rows dated before this cutoff are purged, and the balances up to it become the
-            // opening journals. For example, with a financial year of 1 July 2024 and 2 years
-            // kept, the cutoff is 30 June 2022.
+            // Rows dated before this cutoff are purged, and the balances before it become the
+            // opening journals, dated on it. For example, with a financial year of 1 July 2024
+            // and 2 years kept, the cutoff is 30 June 2022.
             DateTime lastValidFinancialDate = financialYear.AddYears(-appContext.Financials_YearsToKeepData).AddDays(-1);
 							
             // Setup for Journal Batch for opening balances
@@ -143,8 +143,8 @@ namespace Mellelix.BRGeneral
             foreach (DOLookupExternal branch in branches)
             {
                 // The trial balance runs from the minimum date, so each closing balance is
-                // cumulative for the branch up to the cutoff, not just one year's movement.
-                DataTable dt = CurrentBRFinancial.FinTrialBalanceReport(GlobalConstants.MinimumDate, lastValidFinancialDate, false, branch.LookupID, false);
+                // cumulative for the branch before the cutoff, not just one year's movement.
+                DataTable dt = CurrentBRFinancial.FinTrialBalanceReport(GlobalConstants.MinimumDate, lastValidFinancialDate.AddDays(-1), false, branch.LookupID, false);
                 // The chart is fetched and deep-cloned per branch, so each branch matches against
                 // its own copy of the account list.
                 List<DOFinAccountGLResult> glAccountList = CurrentBRFinancial.GetGLChartAccountsResult(0, true, false, true).DeepClone();

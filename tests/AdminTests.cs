@@ -61,6 +61,10 @@ namespace Mellelix.BRGeneral.Tests
             DataTable table = new BRAdmin(session).GetDataTable("SELECT username FROM \"User\" ORDER BY userid");
 
             Assert.Equal(new object[] { "Admin" }, table.Rows.Cast<DataRow>().Select(x => x["username"]).ToArray());
+            // A new database holds the tables and columns the transaction history reads, and the product transaction types (collection 7006).
+            DataTable held = new BRAdmin(session).GetDataTable("SELECT table_name || '.' || column_name FROM information_schema.columns UNION SELECT 'lookupinternal.' || \"Member\" FROM lookupinternal WHERE collection = 7006");
+            Assert.Empty("fintaxdetail.transdate.totalamount.taxamount.transdescription.taxrateid.auditnum productaudit.transactiondate.quantity.productid.transactiontype.auditnumber customeropen.transactiondate.credit.description.auditnumber customeropentax.taxamount.fintaxgroupid.fintaxrateid.auditnumber customeraudit.transactiondate.debit.credit.description.auditnum.matched customerpaid.transactiondate.amounttotal.description.auditnumber lookupinternal.1"
+                .Split(' ').SelectMany(t => t.Split('.').Skip(1).Select(c => t.Split('.')[0] + "." + c)).Except(held.Rows.Cast<DataRow>().Select(x => x[0].ToString())));
         }
     }
 }

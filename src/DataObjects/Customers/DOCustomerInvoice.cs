@@ -33,4 +33,46 @@ namespace Mellelix.DataObjects.Customers
         public int JobID { get; set; }
         public string StatusDisplay { get; set; }
     }
+
+    /// <summary>An opening balance of a customer (read by the transaction history).</summary>
+    public class DOCustomerOpen : DOBase
+    {
+        public int CustomerOpenID { get; set; }
+        public DateTime TransactionDate { get; set; }
+        public decimal Credit { get; set; }
+        public string Description { get; set; }
+        public int AuditNumber { get; set; }
+    }
+
+    /// <summary>The tax of a customer opening balance (read by the transaction history).</summary>
+    public class DOCustomerOpenTax : DOBase
+    {
+        public int CustomerOpenTaxID { get; set; }
+        public decimal TaxAmount { get; set; }
+        public int FinTaxGroupID { get; set; }
+        public int FinTaxRateID { get; set; }
+        public int AuditNumber { get; set; }
+    }
+
+    /// <summary>A line of a customer's ledger (read by the transaction history).</summary>
+    public class DOCustomerAudit : DOBase
+    {
+        public int CustomerAuditID { get; set; }
+        public DateTime TransactionDate { get; set; }
+        public decimal Debit { get; set; }
+        public decimal Credit { get; set; }
+        public string Description { get; set; }
+        public int AuditNum { get; set; }
+        public bool Matched { get; set; }
+    }
+
+    /// <summary>A payment by a customer (read by the transaction history).</summary>
+    public class DOCustomerPaid : DOBase
+    {
+        public int CustomerPaidID { get; set; }
+        public DateTime TransactionDate { get; set; }
+        public decimal AmountTotal { get; set; }
+        public string Description { get; set; }
+        public int AuditNumber { get; set; }
+    }
 }

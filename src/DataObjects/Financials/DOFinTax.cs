@@ -18,4 +18,16 @@ namespace Mellelix.DataObjects.Financials
         public double Rate { get; set; }
         public DateTime EffectiveDate { get; set; }
     }
+
+    /// <summary>A taxed amount of a transaction (read by the transaction history).</summary>
+    public class DOFinTaxDetail : DOBase
+    {
+        public int FinTaxDetailID { get; set; }
+        public DateTime TransDate { get; set; }
+        public double TotalAmount { get; set; }
+        public double TaxAmount { get; set; }
+        public string TransDescription { get; set; }
+        public int TaxRateID { get; set; }
+        public int AuditNum { get; set; }
+    }
 }

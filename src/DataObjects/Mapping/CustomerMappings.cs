@@ -129,4 +129,50 @@ namespace Mellelix.DataObjects.Mapping
             Property(x => x.Value, m => m.Length(4000));
         }
     }
+
+    public class DOCustomerOpenMap : DOBaseMap<DOCustomerOpen>
+    {
+        public DOCustomerOpenMap() : base("CustomerOpen", x => x.CustomerOpenID)
+        {
+            Property(x => x.TransactionDate);
+            Property(x => x.Credit);
+            Property(x => x.Description);
+            Property(x => x.AuditNumber);
+        }
+    }
+
+    public class DOCustomerOpenTaxMap : DOBaseMap<DOCustomerOpenTax>
+    {
+        public DOCustomerOpenTaxMap() : base("CustomerOpenTax", x => x.CustomerOpenTaxID)
+        {
+            Property(x => x.TaxAmount);
+            Property(x => x.FinTaxGroupID);
+            Property(x => x.FinTaxRateID);
+            Property(x => x.AuditNumber);
+        }
+    }
+
+    public class DOCustomerAuditMap : DOBaseMap<DOCustomerAudit>
+    {
+        public DOCustomerAuditMap() : base("CustomerAudit", x => x.CustomerAuditID)
+        {
+            Property(x => x.TransactionDate);
+            Property(x => x.Debit);
+            Property(x => x.Credit);
+            Property(x => x.Description);
+            Property(x => x.AuditNum);
+            Property(x => x.Matched);
+        }
+    }
+
+    public class DOCustomerPaidMap : DOBaseMap<DOCustomerPaid>
+    {
+        public DOCustomerPaidMap() : base("CustomerPaid", x => x.CustomerPaidID)
+        {
+            Property(x => x.TransactionDate);
+            Property(x => x.AmountTotal);
+            Property(x => x.Description);
+            Property(x => x.AuditNumber);
+        }
+    }
 }

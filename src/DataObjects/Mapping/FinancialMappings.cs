@@ -124,4 +124,17 @@ namespace Mellelix.DataObjects.Mapping
             Property(x => x.EffectiveDate);
         }
     }
+
+    public class DOFinTaxDetailMap : DOBaseMap<DOFinTaxDetail>
+    {
+        public DOFinTaxDetailMap() : base("FinTaxDetail", x => x.FinTaxDetailID)
+        {
+            Property(x => x.TransDate);
+            Property(x => x.TotalAmount);
+            Property(x => x.TaxAmount);
+            Property(x => x.TransDescription);
+            Property(x => x.TaxRateID);
+            Property(x => x.AuditNum);
+        }
+    }
 }

@@ -141,4 +141,16 @@ namespace Mellelix.DataObjects.Mapping
             Property(x => x.SerialNumber);
         }
     }
+
+    public class DOProductAuditMap : DOBaseMap<DOProductAudit>
+    {
+        public DOProductAuditMap() : base("ProductAudit", x => x.ProductAuditID)
+        {
+            Property(x => x.ProductID);
+            Property(x => x.TransactionType);
+            Property(x => x.TransactionDate);
+            Property(x => x.Quantity);
+            Property(x => x.AuditNumber);
+        }
+    }
 }

@@ -20,4 +20,15 @@ namespace Mellelix.DataObjects.Products
         public DOAddressDetail LocationFromAddressObject { get; set; }
         public List<DOProductTransactionLine> TransactionLines { get; set; }
     }
+
+    /// <summary>A stock movement of a product (read by the transaction history).</summary>
+    public class DOProductAudit : DOBase
+    {
+        public int ProductAuditID { get; set; }
+        public int ProductID { get; set; }
+        public ProductTransactionType TransactionType { get; set; }
+        public DateTime TransactionDate { get; set; }
+        public double Quantity { get; set; }
+        public int AuditNumber { get; set; }
+    }
 }
