@@ -131,10 +131,10 @@ namespace Mellelix.BRGeneral
 
             // Get the financial year and the last valid financial date
             DateTime financialYear = appContext.System_FinancialYear;
-            // Rows dated before this cutoff are purged, and the balances before it become the
-            // opening journals, dated on it. For example, with a financial year of 1 July 2024
-            // and 2 years kept, the cutoff is 30 June 2022.
-            DateTime lastValidFinancialDate = financialYear.AddYears(-appContext.Financials_YearsToKeepData).AddDays(-1);
+            // Rows dated before this cutoff are purged, and the balances up to the day before it
+            // become the opening journals, dated on that day. For example, with a financial year
+            // of 1 July 2024 and 2 years kept, the cutoff is 1 July 2022.
+            DateTime lastValidFinancialDate = financialYear.AddYears(-appContext.Financials_YearsToKeepData);
 							
             // Setup for Journal Batch for opening balances
             int finJourBatchID = CurrentBRAdmin.GetNextAuditNumAndUpdate(AuditNumType.FinJournalBatch);
@@ -143,7 +143,7 @@ namespace Mellelix.BRGeneral
             foreach (DOLookupExternal branch in branches)
             {
                 // The trial balance runs from the minimum date, so each closing balance is
-                // cumulative for the branch before the cutoff, not just one year's movement.
+                // cumulative for the branch up to the day before the cutoff, not just one year's movement.
                 DataTable dt = CurrentBRFinancial.FinTrialBalanceReport(GlobalConstants.MinimumDate, lastValidFinancialDate.AddDays(-1), false, branch.LookupID, false);
                 // The chart is fetched and deep-cloned per branch, so each branch matches against
                 // its own copy of the account list.
@@ -172,7 +172,7 @@ namespace Mellelix.BRGeneral
                         CurrentBRFinancial.GetDebitCreditFromAmount(endingAmt, account.AccountTypeID, out balanceDr, out balanceCr);
                         
                         // Create the opening balance journal for the account
-                        doFinJournals.Add(CurrentBRFinancial.CreateFinJournal(finJourBatchID, lastValidFinancialDate, lastValidFinancialDate, account.AccountID, balanceDr, balanceCr, "**Open Balance Journal**", 0, FinJournalSource.GeneralLedger, "Financial Year Close Off", false, branch.LookupID));                   
+                        doFinJournals.Add(CurrentBRFinancial.CreateFinJournal(finJourBatchID, lastValidFinancialDate.AddDays(-1), lastValidFinancialDate.AddDays(-1), account.AccountID, balanceDr, balanceCr, "**Open Balance Journal**", 0, FinJournalSource.GeneralLedger, "Financial Year Close Off", false, branch.LookupID));                   
                     }
                 }
             }
@@ -194,9 +194,8 @@ namespace Mellelix.BRGeneral
 
                     // Save opening balances
                     CurrentBRFinancial.SaveFinJournalsInternal(doFinJournals, db, true);
-                    // The opening journals are saved in the same session after the deletes. They
-                    // are dated on the cutoff itself, and the purge uses a strict less-than, so
-                    // they survive it.
+                    // The opening journals are saved in the same session after the deletes, so
+                    // they survive them although they are dated before the cutoff.
                     dbTransaction.Commit();
                 }
                 catch (Exception ex)
