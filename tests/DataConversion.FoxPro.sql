@@ -1,7 +1,7 @@
 -- A small Mellelix FoxPro 6 data set for DataConversionTests, under the FoxPro table and column names.
 -- Declared types stand for the FoxPro field types: DATE, LOGICAL, NUMERIC, INTEGER, TEXT.
 CREATE TABLE control (finyear DATE, nextaudit INTEGER, nextbatch INTEGER, nextinv INTEGER, nextcust INTEGER, nexttrans INTEGER);
-INSERT INTO control VALUES ('2025-04-01', 500, 40, 900, 0, 700);
+INSERT INTO control VALUES ('2025-04-01', 500, 40, 900, 120, 700);
 CREATE TABLE staff (code TEXT, first TEXT, last TEXT, email TEXT, phone TEXT, mobile TEXT, active LOGICAL);
 INSERT INTO staff VALUES ('AB', 'Anna', 'Bell', 'anna@example.test', '111', '', 1), ('CD', 'Carl', 'Dunn', '', '', '222', 0), ('XX', '', '', '', '', '', 1);
 CREATE TABLE glchart (code TEXT, name TEXT, type TEXT, total LOGICAL, active LOGICAL);

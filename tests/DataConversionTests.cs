@@ -56,8 +56,9 @@ namespace Mellelix.BRGeneral.Tests
 
             public Conversion()
             {
-                // A product whose code the FoxPro products repeat, a customer that the purge replaces,
-                // and the default tax group (Z, the second GST code imported) for unknown GST codes.
+                // A product whose code the FoxPro products repeat, a customer that the purge replaces with an
+                // invoice that it deletes, and the default tax group (Z, the second GST code imported) for
+                // unknown GST codes.
                 BRProducts products = new BRProducts(Session);
                 DOProduct existing = products.CreateProduct();
                 existing.ProductCode = "P100";
@@ -67,6 +68,16 @@ namespace Mellelix.BRGeneral.Tests
                 DOCustomer purged = customers.CreateCustomer();
                 purged.CustomerIDNatural = purged.CustomerCode = "C001";
                 customers.SaveCustomer(purged);
+                DOCustomerInvoice stale = customers.CreateCustomerInvoice();
+                stale.CustomerID = purged.CustomerID;
+                using (var db = new DABase(Session.ConnectionString).OpenSession())
+                {
+                    int field = (int)db.Save(new DOCustomField { Entity = MellelixEntity.CustomerInvoice, FieldDisplayName = "Old" });
+                    stale.CustomFields.Add(new DOCustomFieldValue { CustomFieldID = field, Entity = MellelixEntity.CustomerInvoice, Value = "Stale" });
+                }
+                DOProductTransaction staleTransaction = products.CreateProductTransaction(ProductTransactionType.CustomerInvoice);
+                staleTransaction.TransactionLines.Add(new DOProductTransactionLine { ProductCode = "Stale" });
+                customers.SaveCustomerInvoiceAtomic(stale, staleTransaction, new DOContactDetail { CompanyName = "Stale" }, new DOContactDetail { CompanyName = "Stale" });
                 BRSecurity security = new BRSecurity(Session);
                 DOApplicationSettingContext settings = security.GetApplicationSettingsContext();
                 settings.Financials_DefaultTaxGroup = 2;
@@ -156,6 +167,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(new DateTime(2025, 4, 1), settings.System_FinancialYear);
             Assert.Equal(conversion.Get<DOFinAccountGL>(x => x.AccountCode == "4000").Single().AccountID, settings.Financials_CtlLnkTradeInSales);
             Assert.Equal(500, new BRAdmin(conversion.Session).GetNextAuditNumAndUpdate(AuditNumType.FinJournal));
+            Assert.Equal(120, conversion.Get<DOAuditNumber>(x => x.AuditNumType == AuditNumType.CustomerCode).Single().NextNumber);
         }
 
         [Fact]
@@ -185,6 +197,11 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Contains("A balance of account 6000 was not imported as its month 13 is not 1 to 12.", conversion.Report);
             Assert.Equal(1, conversion.Get<DOFixedAsset>(x => x.AssetCode == "V1").Single().Quantity);
             Assert.Equal("Acme Ltd", conversion.Get<DOCustomer>(x => x.CustomerIDNatural == "C001").Single().TradingName);
+            Assert.All(conversion.Get<DOCustomerInvoice>(x => true), x => Assert.Single(conversion.Get<DOCustomer>(c => c.CustomerID == x.CustomerID)));
+            Assert.Single(conversion.Get<DOProductTransaction>(x => x.TransactionType == ProductTransactionType.CustomerInvoice));
+            Assert.Empty(conversion.Get<DOProductTransactionLine>(x => x.ProductCode == "Stale"));
+            Assert.Empty(conversion.Get<DOCustomFieldValue>(x => x.Value == "Stale"));
+            Assert.Empty(conversion.Get<DOContactDetail>(x => x.CompanyName == "Stale"));
             Assert.All(conversion.Get<DOFinJournal>(x => x.AccountID > 0), x => Assert.Equal(7, x.BatchID));
         }
     }
