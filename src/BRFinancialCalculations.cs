@@ -116,7 +116,7 @@ namespace Mellelix.BRGeneral
 
                     if (account.FinObjectTypeID == FinancialObjectType.Consolidation)
                     {
-                        foreach (DOFinAccountGL addTo in account.TotalingAddToAccounts)
+                        foreach (DOFinAccountGL addTo in account.ConsolidatedAccounts.Select(x => x.GLAccountItem))
                         {
                             foreach (DataRow row in currentDataTable.Rows)
                             {
@@ -131,20 +131,20 @@ namespace Mellelix.BRGeneral
                                         decimal.TryParse(row["AnnualBudget"].ToString(), out computerOld);
 
                                         decimal currentValue;
-                                        if (!decimal.TryParse(reportRow["MTDBudget"].ToString(), out currentValue))
-                                            row["MTDBudget"] = currentValue + computerOldTotal;
-                                        if (!decimal.TryParse(reportRow["YTDBudget"].ToString(), out currentValue))
-                                            row["YTDBudget"] = currentValue + mtdActual;
-                                        if (!decimal.TryParse(reportRow["AnnualBudget"].ToString(), out currentValue))
-                                            row["AnnualBudget"] = currentValue + computerOld;
+                                        decimal.TryParse(reportRow["MTDBudget"].ToString(), out currentValue);
+                                        reportRow["MTDBudget"] = currentValue + computerOldTotal;
+                                        decimal.TryParse(reportRow["YTDBudget"].ToString(), out currentValue);
+                                        reportRow["YTDBudget"] = currentValue + mtdActual;
+                                        decimal.TryParse(reportRow["AnnualBudget"].ToString(), out currentValue);
+                                        reportRow["AnnualBudget"] = currentValue + computerOld;
 
-                                        if (!decimal.TryParse(reportRow["MTD"].ToString(), out computerOldVar))
-                                            row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["MTDBudget"].ToString()) - computerOldVar);
-                                        if (decimal.TryParse(reportRow["YTD"].ToString(), out computerOldAnnual))
+                                        if (decimal.TryParse(reportRow["MTD"].ToString(), out computerOldVar))
+                                            reportRow["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["MTDBudget"].ToString()) - computerOldVar);
+                                        if (!decimal.TryParse(reportRow["YTD"].ToString(), out computerOldAnnual))
                                         {
                                             break;
                                         }
-                                        row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["YTDBudget"].ToString()) - computerOldAnnual);
+                                        reportRow["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["YTDBudget"].ToString()) - computerOldAnnual);
                                         break;
                                     }
                                 }
@@ -213,24 +213,24 @@ namespace Mellelix.BRGeneral
                                             decimal.TryParse(row["YTDBudget"].ToString(), out mtdActual);
                                             decimal.TryParse(row["AnnualBudget"].ToString(), out computerOldAnnual);
 
-                                            // Revenue variances are budget plus actual. The
-                                            // expenditure branch below uses budget minus actual.
+                                            // The variance is the absolute difference between
+                                            // budget and actual, as for every account row.
                                             if (account.AccountTypeID == FinancialAccountType.Revenue)
                                             {
                                                 row["MTDBudget"] = Convert.ToDecimal(reportRow["MTDBudget"]) + computerOldTotal;
                                                 row["YTDBudget"] = Convert.ToDecimal(reportRow["YTDBudget"]) + mtdActual;
                                                 row["AnnualBudget"] = Convert.ToDecimal(reportRow["AnnualBudget"]) + computerOldAnnual;
-                                                row["MTDVariance"] = Convert.ToDecimal(row["MTDBudget"]) + Convert.ToDecimal(row["MTD"]);
-                                                row["YTDVariance"] = Convert.ToDecimal(row["YTDBudget"]) + Convert.ToDecimal(row["YTD"]);
+                                                row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]));
+                                                row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]));
                                                 break;
                                             }
                                             else if (account.AccountTypeID == FinancialAccountType.Expenditure)
                                             {
                                                 row["MTDBudget"] = computerOldTotal - Convert.ToDecimal(reportRow["MTDBudget"]);
                                                 row["YTDBudget"] = mtdActual - Convert.ToDecimal(reportRow["YTDBudget"]);
-                                                row["AnnualBudget"] = computerOldAnnual - annBud;
-                                                row["MTDVariance"] = Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]);
-                                                row["YTDVariance"] = Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]);
+                                                row["AnnualBudget"] = computerOldAnnual - Convert.ToDecimal(reportRow["AnnualBudget"]);
+                                                row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]));
+                                                row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]));
                                                 break;
 
                                             }
@@ -320,17 +320,16 @@ namespace Mellelix.BRGeneral
                                             }
 
 
-                                            // The total row's variance is recalculated from this
-                                            // account's budget against the total's own actuals. It
-                                            // is not accumulated.
+                                            // The total row's variance is recalculated from the
+                                            // total's budget so far against its own actuals.
                                             if (row["MTD"].ToString() == string.Empty)
-                                                row["MTDVariance"] = mtdBud;
+                                                row["MTDVariance"] = row["MTDBudget"];
                                             else
-                                                row["MTDVariance"] = System.Math.Abs(mtdBud - Convert.ToDecimal(row["MTD"]));
+                                                row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]));
                                             if (row["YTD"].ToString() == string.Empty)
-                                                row["YTDVariance"] = ytdBud;
+                                                row["YTDVariance"] = row["YTDBudget"];
                                             else
-                                                row["YTDVariance"] = System.Math.Abs(ytdBud - Convert.ToDecimal(row["YTD"]));
+                                                row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]));
                                             break;
                                         }
                                     }
@@ -603,54 +602,54 @@ namespace Mellelix.BRGeneral
                         }
                     }
                     resultTable.Rows.Add(newRow);
-                    bool isMatch = false;
-                    foreach (DataRow row2 in resultsThisYear.Rows)
+                }
+            }
+            bool isMatch = false;
+            foreach (DataRow row2 in resultsThisYear.Rows)
+            {
+                isMatch = false;
+                foreach (DataRow check in resultTable.Rows)
+                {
+                    if (string.IsNullOrWhiteSpace(row2["AccountID"].ToString()) || row2["AccountID"].Equals(check["AccountID"]))
                     {
-                        isMatch = false;
-                        foreach (DataRow check in resultTable.Rows)
-                        {
-                            if (string.IsNullOrWhiteSpace(row2["AccountID"].ToString()) || row2["AccountID"].Equals(check["AccountID"]))
-                            {
-                                isMatch = true;
-                                break;
-                            }
-                        }
-                        if (isMatch)
-                            break;
-
-                        newRow = resultTable.NewRow();
-                        newRow["AccountID"] = row2["AccountID"];
-                        newRow["AccountCode"] = row2["AccountCode"];
-                        newRow["Description"] = row2["Description"];
-                        newRow["IsForeignCurrency"] = row2["IsForeignCurrency"];
-                        newRow["Emphasize"] = row2["Emphasize"];
-                        newRow["CurrencyCode"] = row2["CurrencyCode"];
-                        newRow["GroupID"] = row2["GroupID"];
-                        newRow["GroupDescription"] = row2["GroupDescription"];
-                        newRow["IsHeader"] = row2["IsHeader"];
-                        newRow["IsFooter"] = row2["IsFooter"];
-                        newRow["IsConsolidation"] = row2["IsConsolidation"];
-                        newRow["YTDActualLastYear"] = 0;
-                        newRow["YTDBudgetLastYear"] = 0;
-                        newRow["AnnualBudgetLastYear"] = 0;
-                        newRow["YTDActualThisYear"] = row2["YTD"];
-                        newRow["YTDBudgetThisYear"] = row2["YTDBudget"];
-                        newRow["AnnualBudgetThisYear"] = row2["AnnualBudget"];
-                        newRow["TotalDescription"] = row2["TotalDescription"];
-
-                        DataRow totalRow = null;
-                        foreach (DataRow checkRow in resultTable.Rows)
-                        {
-                            if (checkRow["TotalDescription"].Equals(row2["TotalDescription"]))
-                            {
-                                totalRow = checkRow;
-                            }
-                        }
-
-                        if (totalRow != null)
-                            resultTable.Rows.InsertAt(newRow, resultTable.Rows.IndexOf(totalRow) - 1);
+                        isMatch = true;
+                        break;
                     }
                 }
+                if (isMatch || !showDetail)
+                    continue;
+
+                newRow = resultTable.NewRow();
+                newRow["AccountID"] = row2["AccountID"];
+                newRow["AccountCode"] = row2["AccountCode"];
+                newRow["Description"] = row2["Description"];
+                newRow["IsForeignCurrency"] = row2["IsForeignCurrency"];
+                newRow["Emphasize"] = row2["Emphasize"];
+                newRow["CurrencyCode"] = row2["CurrencyCode"];
+                newRow["GroupID"] = row2["GroupID"];
+                newRow["GroupDescription"] = row2["GroupDescription"];
+                newRow["IsHeader"] = row2["IsHeader"];
+                newRow["IsFooter"] = row2["IsFooter"];
+                newRow["IsConsolidation"] = row2["IsConsolidation"];
+                newRow["YTDActualLastYear"] = 0;
+                newRow["YTDBudgetLastYear"] = 0;
+                newRow["AnnualBudgetLastYear"] = 0;
+                newRow["YTDActualThisYear"] = row2["YTD"];
+                newRow["YTDBudgetThisYear"] = row2["YTDBudget"];
+                newRow["AnnualBudgetThisYear"] = row2["AnnualBudget"];
+                newRow["TotalDescription"] = row2["TotalDescription"];
+
+                DataRow totalRow = null;
+                foreach (DataRow checkRow in resultTable.Rows)
+                {
+                    if (checkRow["TotalDescription"].Equals(row2["TotalDescription"]))
+                    {
+                        totalRow = checkRow;
+                    }
+                }
+
+                if (totalRow != null)
+                    resultTable.Rows.InsertAt(newRow, resultTable.Rows.IndexOf(totalRow) - 1);
             }
             return resultTable;
         }

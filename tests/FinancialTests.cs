@@ -102,7 +102,10 @@ namespace Mellelix.BRGeneral.Tests
         public void ProfitAndLossReportsGiveTheFiguresOfTheChart()
         {
             DOUserServerSession session = TestDatabase.CreateSession("fin_profitloss");
-            Dictionary<string, int> id = CreateChart(session);
+            // Interest 4100 (this year only) and sales feed revenue 4900 and consolidation 4990; 9000 = 4900, 9990 = 4900 less 5900.
+            Dictionary<string, int> id = CreateChart(session, new[] { "4100 Revenue Account Interest", "4900 Revenue AccountTotal Revenue", "4990 Revenue Consolidation All Revenue",
+                                                                      "9000 Revenue AccountTotal Gross", "9990 Revenue AccountTotal Net" },
+                                                     "4000:4900", "4100:4900", "4000:4990", "4100:4990", "4900:9000", "4900:9990", "5900:9990");
             DOLookupExternal budget = new DOLookupExternal { Collection = LookupExternal.Finance_Budgets, Description = "Main" };
             Save(session, budget);
             DateTime thisYear = new DateTime(2026, 4, 1), lastYear = new DateTime(2025, 4, 1);
@@ -111,20 +114,26 @@ namespace Mellelix.BRGeneral.Tests
                  Balance(id["4000"], thisYear, 1000, 1200), Balance(id["5000"], thisYear, 400, 500), Balance(id["5800"], thisYear, 150, 200),
                  Balance(id["4000"], lastYear, 1000, 1000), Balance(id["5000"], lastYear, 300, 400), Balance(id["5800"], lastYear, 0, 100),
                  Budget(id["4000"], thisYear, budget.LookupID, 1000), Budget(id["5000"], thisYear, budget.LookupID, 400), Budget(id["5800"], thisYear, budget.LookupID, 150),
-                 Budget(id["4000"], lastYear, budget.LookupID, 800), Budget(id["5000"], lastYear, budget.LookupID, 350));
+                 Budget(id["4000"], lastYear, budget.LookupID, 800), Budget(id["5000"], lastYear, budget.LookupID, 350),
+                 Balance(id["4100"], thisYear, 100, 100), Budget(id["4100"], thisYear, budget.LookupID, 50));
             BRFinancial financial = new BRFinancial(session);
 
             // Cost of sales: purchases 500 less closing stock 200 = 300 (MTD); 900 - 200 = 700 (YTD);
-            // budgets 400 - 150 = 250, 800 - 150 = 650, annual 4800 - 1800 = 3000.
+            // budgets 400 - 150 = 250, 800 - 150 = 650, annual 4800 - 1800 = 3000. A total's variance is |its budget - its actual|.
             DataTable budgets = financial.FinProfitLossWithBudgetsReport(Parameters(session, budget.LookupID, false, true));
             Assert.Equal(new[] { 1200m, 2200m, 1000m, 2000m, 12000m, 200m, 200m }, Figures(Row(budgets, id["4000"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
             Assert.Equal(new[] { 200m, 200m, 150m, 300m, 1800m }, Figures(Row(budgets, id["5800"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget"));
-            Assert.Equal(new[] { 300m, 700m, 250m, 650m, 3000m }, Figures(Row(budgets, id["5900"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget"));
+            Assert.Equal(new[] { 300m, 700m, 250m, 650m, 3000m, 50m, 50m }, Figures(Row(budgets, id["5900"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
+            Assert.Equal(new[] { 250m, 300m }, Figures(Row(budgets, id["9000"]), "MTDVariance", "YTDVariance"));
+            // 9990: budgets 1050 - 250 = 800, 2100 - 650 = 1450, annual 12600 - 3000; actuals 1300 - 300, 2400 - 700.
+            Assert.Equal(new[] { 200m, 250m, 9600m }, Figures(Row(budgets, id["9990"]), "MTDVariance", "YTDVariance", "AnnualBudget"));
+            Assert.Equal(new[] { 1050m, 2100m, 12600m, 250m, 300m }, Figures(Row(budgets, id["4990"]), "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
             Assert.Equal(string.Empty, Row(budgets, id["4000"])["MTDPercent"].ToString());
 
-            DataTable againstLastYear = financial.FinProfitLossWithBudgetsLastYearReport(Parameters(session, budget.LookupID, true, true));
+            DataTable againstLastYear = financial.FinProfitLossWithBudgetsLastYearReport(Parameters(session, budget.LookupID, true, false));
             Assert.Equal(new[] { 2200m, 2000m, 1.1m, 2000m, 1600m, 1.25m, 12000m, 9600m, 1.25m },
                          Figures(Row(againstLastYear, id["4000"]), "YTDActualThisYear", "YTDActualLastYear", "YTDActualPercent", "YTDBudgetThisYear", "YTDBudgetLastYear", "YTDBudgetPercent", "AnnualBudgetThisYear", "AnnualBudgetLastYear", "AnnualPercent"));
+            Assert.Equal(new[] { 200m, 0m, 100m, 600m }, Figures(Row(againstLastYear, id["4100"]), "YTDActualThisYear", "YTDActualLastYear", "YTDBudgetThisYear", "AnnualBudgetThisYear"));
             Assert.Equal(new[] { 700m, 600m, 650m, 700m, 3000m, 4200m }, Figures(Row(againstLastYear, id["5900"]), "YTDActualThisYear", "YTDActualLastYear", "YTDBudgetThisYear", "YTDBudgetLastYear", "AnnualBudgetThisYear", "AnnualBudgetLastYear"));
 
             DataTable lastYearReport = financial.FinProfitLossLastYearReport(Parameters(session, budget.LookupID, true, false));
@@ -136,23 +145,24 @@ namespace Mellelix.BRGeneral.Tests
 
         /// <summary>
         /// Banks 1000 and 1010 consolidated by 1090, inactive 1100; sales 4000; purchases 5000,
-        /// freight 5100 and closing stock 5800 adding into the cost of sales total 5900.
+        /// freight 5100 and closing stock 5800 adding into the cost of sales total 5900; then any more
+        /// accounts and links ("member:total") given.
         /// </summary>
-        private static Dictionary<string, int> CreateChart(DOUserServerSession session)
+        private static Dictionary<string, int> CreateChart(DOUserServerSession session, string[] moreAccounts = null, params string[] moreLinks)
         {
             DOFinAccountGL[] accounts = new[]
             {
                 "1000 Asset Account Cheque", "1010 Asset Account Savings", "1090 Asset Consolidation All Banks", "1100 Asset Account Old Bank",
                 "4000 Revenue Account Sales", "5000 Expenditure Account Purchases", "5100 Expenditure Account Freight",
                 "5800 Expenditure ClosingStock Closing Stock", "5900 Expenditure AccountTotal Cost of Sales"
-            }.Select(x => x.Split(new[] { ' ' }, 4)).Select(x => new DOFinAccountGL
+            }.Concat(moreAccounts ?? new string[0]).Select(x => x.Split(new[] { ' ' }, 4)).Select(x => new DOFinAccountGL
             {
                 AccountCode = x[0], AccountTypeID = (FinancialAccountType)Enum.Parse(typeof(FinancialAccountType), x[1]),
                 FinObjectTypeID = (FinancialObjectType)Enum.Parse(typeof(FinancialObjectType), x[2]), Name = x[3], IsActive = x[0] != "1100"
             }).ToArray();
             Save(session, accounts);
             Dictionary<string, int> id = accounts.ToDictionary(x => x.AccountCode, x => x.AccountID);
-            Save(session, new[] { "1000:1090", "1010:1090", "5000:5900", "5100:5900", "5800:5900" }
+            Save(session, new[] { "1000:1090", "1010:1090", "5000:5900", "5100:5900", "5800:5900" }.Concat(moreLinks)
                  .Select(x => new DOFinAccountConsolidation { GLAccountID = id[x.Split(':')[0]], AccountID = id[x.Split(':')[1]] }).ToArray());
             return id;
         }
