@@ -182,7 +182,8 @@ namespace Mellelix.BRGeneral
             using (ITransaction dbTransaction = db.BeginTransaction())
             {
                 // If anything fails, the transaction is never committed, so the deletes and the
-                // new opening journals are discarded together.
+                // new opening journals are discarded together, and the failure goes on to the
+                // caller.
                 try
                 {
                     // 2. Delete journals and account balances dated before the last valid financial date
@@ -201,6 +202,7 @@ namespace Mellelix.BRGeneral
                 catch (Exception ex)
                 {
                     CurrentBRAudit.LogException(ex, EventCategory.Financial);
+                    throw;
                 }
             }
         }
@@ -335,9 +337,8 @@ namespace Mellelix.BRGeneral
             CreateTransHistoryDataRows(ref dt, string.Format(@"Select b.TransactionDate, b.CreatedDate,'' as Debit,b.Credit, b.Description as Detail, u.username from CustomerOpen b inner join [User] u ON b.CreatedBy = u.UserID WHERE AuditNumber={0}", auditNum), "Customer Open Table", "CreatedDate", "username", "TransactionDate", "Debit", "Credit", new string[] { "Detail" });
             CreateTransHistoryDataRows(ref dt, string.Format(@"Select b.CreatedDate as TransactionDate, b.CreatedDate,'' as Debit,'' as Credit, Convert(nvarchar(128),b.TaxAmount)  + Char(9) + ' ' + g.TaxGroup + ' (' + Convert(nvarchar(128),r.Rate) + '% ) ' as Detail, u.username from CustomerOpenTax b inner join [User] u ON b.CreatedBy = u.UserID INNER JOIN FinTaxGroup g ON b.FinTaxGroupID = g.TaxGroupID INNER JOIN FinTaxRate r ON r.FinTaxRateID = b.FinTaxRateID WHERE AuditNumber={0}", auditNum), "Customer Open Tax Table", "CreatedDate", "username", "TransactionDate", "Debit", "Credit", new string[] { "Detail" });
             CreateTransHistoryDataRows(ref dt, string.Format(@"Select b.TransactionDate, b.CreatedDate, b.Debit, b.Credit, b.Description as Detail, u.username from CustomerAudit b inner join [User] u ON b.CreatedBy = u.UserID WHERE AuditNum={0} AND Matched=1", auditNum), "Customer Audit Table", "CreatedDate", "username", "TransactionDate", "Debit", "Credit", new string[] { "Detail" });
-            // The join to CustomerAudit can repeat a paid row once for each audit row sharing the
-            // number.
-            CreateTransHistoryDataRows(ref dt, string.Format(@"Select cp.TransactionDate, cp.CreatedDate, '' as Debit, cp.AmountTotal as Credit, cp.Description as Detail, u.username from CustomerPaid cp inner join [User] u ON cp.CreatedBy = u.UserID inner join [CustomerAudit] ca ON cp.AuditNumber = ca.AuditNum WHERE AuditNumber={0}", auditNum), "Customer Paid Table", "CreatedDate", "username", "TransactionDate", "Debit", "Credit", new string[] { "Detail" });
+            // A paid row is listed once when any customer audit row shares its number.
+            CreateTransHistoryDataRows(ref dt, string.Format(@"Select cp.TransactionDate, cp.CreatedDate, '' as Debit, cp.AmountTotal as Credit, cp.Description as Detail, u.username from CustomerPaid cp inner join [User] u ON cp.CreatedBy = u.UserID WHERE AuditNumber={0} AND EXISTS (Select 1 from [CustomerAudit] ca WHERE ca.AuditNum = cp.AuditNumber)", auditNum), "Customer Paid Table", "CreatedDate", "username", "TransactionDate", "Debit", "Credit", new string[] { "Detail" });
                                 
             return dt;
 

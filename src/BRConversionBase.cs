@@ -40,13 +40,12 @@ namespace Mellelix.BRGeneral {
          DateTime tempDateTime = defaultDatetime;
 
          if (DateTime.TryParse(row[columnName].ToString().Trim(), out tempDateTime)) {
-            // Clamping happens only when the default itself is the system minimum or maximum date.
-            // With any other default, a parsed date passes through unchanged, however far out of
-            // range.
-            if (defaultDatetime == GlobalConstants.MinimumDate && tempDateTime < defaultDatetime) {
-               tempDateTime = defaultDatetime;
-            } else if (defaultDatetime == GlobalConstants.MaximumDate && tempDateTime > defaultDatetime) {
-               tempDateTime = defaultDatetime;
+            // A parsed date outside the system minimum and maximum dates is clamped to them,
+            // whatever the default.
+            if (tempDateTime < GlobalConstants.MinimumDate) {
+               tempDateTime = GlobalConstants.MinimumDate;
+            } else if (tempDateTime > GlobalConstants.MaximumDate) {
+               tempDateTime = GlobalConstants.MaximumDate;
             }
          } else {
             // A failed TryParse leaves the out variable at DateTime.MinValue, not at the default,

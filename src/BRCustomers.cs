@@ -131,8 +131,8 @@ namespace Mellelix.BRGeneral
 
             var pricingLevels = CurrentBRLookup.GetLookupExternalsCached(LookupExternal.CustomerPricing, false);
             // The first customer pricing level returned by the cached lookup becomes the default
-            // for every new customer.
-            customer.DefaultPricingLevel = pricingLevels.FirstOrDefault().LookupID;
+            // for every new customer, or 0 when there is none.
+            customer.DefaultPricingLevel = pricingLevels.Select(x => x.LookupID).FirstOrDefault();
             customer.DefaultDiscount = 0;
             customer.UseDiscountMatrix = false;
             customer.HeadOfficeCustomerID = 0;

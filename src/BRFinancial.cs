@@ -116,9 +116,9 @@ namespace Mellelix.BRGeneral
             // Buggered if this app is millions of miles from a machine that has yahoo internet access
             rate = CreateCurrencyRate(curr, date, CommonUtilities.GlobalFunctions.GetLatestYahooExchangeRate(baseCurrency.ShortCode, curr.ShortCode));
 
-            // A null rate here means the online lookup produced no rate, so the latest stored rate
+            // A zero rate here means the online lookup produced no rate, so the latest stored rate
             // is used instead.
-            if (rate == null)
+            if (rate.UnitPerBase == 0)
             {
               rate = GetCurrencyRateLatestAvailable(curr, date);
             }

@@ -309,7 +309,7 @@ namespace Mellelix.BRGeneral
                                                 row["YTDClosingInventory"] = closingInventory;
                                                 row["ClosingInventory"] = mtdBud;
                                                 row["MTDBudget"] = computerOldTotal - mtdBud;
-                                                row["YTDBudget"] = mtdActual - mtdBud;
+                                                row["YTDBudget"] = mtdActual - ytdBud;
                                                 closingInventory = 0;
                                             }
                                             else
@@ -356,8 +356,8 @@ namespace Mellelix.BRGeneral
                     else
                     {
                         // Percentages are stored as fractions of the budget, and are 0 when the
-                        // budget is 0. For example, an actual of 750 against a budget of 1000
-                        // gives 0.75.
+                        // budget is 0 or the actual is empty. For example, an actual of 750
+                        // against a budget of 1000 gives 0.75.
                         if (showPercentageOf)
                         {
                             decimal.TryParse(reportRow["MTDBudget"].ToString(), out mtdBud);
@@ -366,9 +366,9 @@ namespace Mellelix.BRGeneral
                             decimal mtdPercentage = 0;
                             decimal ytdPercentage = 0;
 
-                            if (mtdBud != 0)
+                            if (mtdBud != 0 && reportRow["MTD"].ToString() != string.Empty)
                                 mtdPercentage = Convert.ToDecimal(reportRow["MTD"]) / mtdBud;
-                            if (ytdBud != 0)
+                            if (ytdBud != 0 && reportRow["YTD"].ToString() != string.Empty)
                                 ytdPercentage = Convert.ToDecimal(reportRow["YTD"]) / ytdBud;
 
 
@@ -449,13 +449,6 @@ namespace Mellelix.BRGeneral
                             }
                         }
                     }
-                    else if (total.FinObjectTypeID == FinancialObjectType.Consolidation)
-                    {
-                        foreach (DOFinAccountConsolidation acct in total.ConsolidatedAccounts)
-                        {
-                            this.CascadeBudgetTotal(acct.GLAccountItem, dt, inputVal, columnName, totalColumnName, percentColumnName, totalActualColName, showPercentage);
-                        }
-                    }
 
                     // The row whose AccountCode matches the total also gets inputVal added into
                     // columnName.
@@ -466,6 +459,14 @@ namespace Mellelix.BRGeneral
                         row[columnName] = setDub + inputVal;
                     }
 
+                }
+                // A consolidation's members are followed once per total, not once per data row.
+                if (total.FinObjectTypeID == FinancialObjectType.Consolidation)
+                {
+                    foreach (DOFinAccountConsolidation acct in total.ConsolidatedAccounts)
+                    {
+                        this.CascadeBudgetTotal(acct.GLAccountItem, dt, inputVal, columnName, totalColumnName, percentColumnName, totalActualColName, showPercentage);
+                    }
                 }
                 // Totals that feed further totals are walked recursively, so the amount rises
                 // through every level.

@@ -423,6 +423,11 @@ namespace Mellelix.BRGeneral
             session.CreateQuery("delete from DOFixedAssetRecAsset a where a.Reconciliation.FixedAssetReconciliationID = :reconciliationId")
                    .SetParameter("reconciliationId", rec.FixedAssetReconciliationID)
                    .ExecuteUpdate();
+            // The single enrolment left, if any, goes with its reconciliation.
+            foreach (DOFixedAssetRecUser enrolled in recUsers)
+            {
+              session.Delete(enrolled);
+            }
             session.Delete(rec);
             transaction.Commit();
           }

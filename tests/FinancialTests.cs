@@ -81,6 +81,10 @@ namespace Mellelix.BRGeneral.Tests
             Assert.False(borrowed.IsConfirmed);
             Assert.False(financial.GetCurrenciesWithRates(today.AddDays(3), today).Single(x => x.ShortCode == "USD").CurrencyRate.IsConfirmed);
             Assert.Contains(new BRAudit(session).GetAllEventLogs(), x => x.Level == EventLogEntryTypeMellelix.Warning && x.Title == "Currency Rate Unconfirmed");
+            // Today's rate that the address cannot give borrows the latest stored one, unconfirmed.
+            DOCurrencyRate unreached = financial.GetCurrenciesWithRates(today.AddDays(1), today.AddDays(1)).Single(x => x.ShortCode == "USD").CurrencyRate;
+            Assert.Equal(0.6123, unreached.UnitPerBase);
+            Assert.False(unreached.IsConfirmed);
         }
 
         [Fact]
@@ -119,14 +123,14 @@ namespace Mellelix.BRGeneral.Tests
             BRFinancial financial = new BRFinancial(session);
 
             // Cost of sales: purchases 500 less closing stock 200 = 300 (MTD); 900 - 200 = 700 (YTD);
-            // budgets 400 - 150 = 250, 800 - 150 = 650, annual 4800 - 1800 = 3000. A total's variance is |its budget - its actual|.
+            // budgets 400 - 150 = 250, 800 - 300 = 500, annual 4800 - 1800 = 3000. A total's variance is |its budget - its actual|.
             DataTable budgets = financial.FinProfitLossWithBudgetsReport(Parameters(session, budget.LookupID, false, true));
             Assert.Equal(new[] { 1200m, 2200m, 1000m, 2000m, 12000m, 200m, 200m }, Figures(Row(budgets, id["4000"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
             Assert.Equal(new[] { 200m, 200m, 150m, 300m, 1800m }, Figures(Row(budgets, id["5800"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget"));
-            Assert.Equal(new[] { 300m, 700m, 250m, 650m, 3000m, 50m, 50m }, Figures(Row(budgets, id["5900"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
+            Assert.Equal(new[] { 300m, 700m, 250m, 500m, 3000m, 50m, 200m }, Figures(Row(budgets, id["5900"]), "MTD", "YTD", "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
             Assert.Equal(new[] { 250m, 300m }, Figures(Row(budgets, id["9000"]), "MTDVariance", "YTDVariance"));
-            // 9990: budgets 1050 - 250 = 800, 2100 - 650 = 1450, annual 12600 - 3000; actuals 1300 - 300, 2400 - 700.
-            Assert.Equal(new[] { 200m, 250m, 9600m }, Figures(Row(budgets, id["9990"]), "MTDVariance", "YTDVariance", "AnnualBudget"));
+            // 9990: budgets 1050 - 250 = 800, 2100 - 500 = 1600, annual 12600 - 3000; actuals 1300 - 300, 2400 - 700.
+            Assert.Equal(new[] { 200m, 100m, 9600m }, Figures(Row(budgets, id["9990"]), "MTDVariance", "YTDVariance", "AnnualBudget"));
             Assert.Equal(new[] { 1050m, 2100m, 12600m, 250m, 300m }, Figures(Row(budgets, id["4990"]), "MTDBudget", "YTDBudget", "AnnualBudget", "MTDVariance", "YTDVariance"));
             Assert.Equal(string.Empty, Row(budgets, id["4000"])["MTDPercent"].ToString());
 
@@ -134,7 +138,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(new[] { 2200m, 2000m, 1.1m, 2000m, 1600m, 1.25m, 12000m, 9600m, 1.25m },
                          Figures(Row(againstLastYear, id["4000"]), "YTDActualThisYear", "YTDActualLastYear", "YTDActualPercent", "YTDBudgetThisYear", "YTDBudgetLastYear", "YTDBudgetPercent", "AnnualBudgetThisYear", "AnnualBudgetLastYear", "AnnualPercent"));
             Assert.Equal(new[] { 200m, 0m, 100m, 600m }, Figures(Row(againstLastYear, id["4100"]), "YTDActualThisYear", "YTDActualLastYear", "YTDBudgetThisYear", "AnnualBudgetThisYear"));
-            Assert.Equal(new[] { 700m, 600m, 650m, 700m, 3000m, 4200m }, Figures(Row(againstLastYear, id["5900"]), "YTDActualThisYear", "YTDActualLastYear", "YTDBudgetThisYear", "YTDBudgetLastYear", "AnnualBudgetThisYear", "AnnualBudgetLastYear"));
+            Assert.Equal(new[] { 700m, 600m, 500m, 700m, 3000m, 4200m }, Figures(Row(againstLastYear, id["5900"]), "YTDActualThisYear", "YTDActualLastYear", "YTDBudgetThisYear", "YTDBudgetLastYear", "AnnualBudgetThisYear", "AnnualBudgetLastYear"));
 
             DataTable lastYearReport = financial.FinProfitLossLastYearReport(Parameters(session, budget.LookupID, true, false));
             Assert.Equal(new[] { 1200m, 1000m, 1.2m, 2200m, 2000m, 1.1m }, Figures(Row(lastYearReport, id["4000"]), "MTDThisYear", "MTDLastYear", "MTDPercent", "YTDThisYear", "YTDLastYear", "YTDPercent"));

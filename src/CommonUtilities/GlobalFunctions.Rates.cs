@@ -12,7 +12,8 @@ namespace Mellelix.CommonUtilities
         /// Asks the exchange-rate address of the "mellelix.service" setting "ExchangeRateAddress"
         /// ({0} is the base currency's code, {1} the other's, e.g.
         /// "http://host/d/quotes.csv?s={0}{1}=X&amp;f=l1") for the units of code per unit of
-        /// baseCode. The answer's first line is the rate, or ends with it after a comma.
+        /// baseCode. The answer's first line is the rate, or ends with it after a comma. It is 0
+        /// when the address cannot be reached or gives no rate.
         /// </summary>
         public static double GetLatestYahooExchangeRate(string baseCode, string code)
         {
@@ -24,9 +25,16 @@ namespace Mellelix.CommonUtilities
             }
             using (WebClient client = new WebClient())
             {
-                string answer = client.DownloadString(string.Format(address.Value, Uri.EscapeDataString(baseCode), Uri.EscapeDataString(code)));
-                string[] fields = answer.Trim().Split('\n')[0].Split(',');
-                return double.Parse(fields[fields.Length - 1].Trim().Trim('"'), CultureInfo.InvariantCulture);
+                try
+                {
+                    string answer = client.DownloadString(string.Format(address.Value, Uri.EscapeDataString(baseCode), Uri.EscapeDataString(code)));
+                    string[] fields = answer.Trim().Split('\n')[0].Split(',');
+                    return double.Parse(fields[fields.Length - 1].Trim().Trim('"'), CultureInfo.InvariantCulture);
+                }
+                catch (Exception ex) when (ex is WebException || ex is FormatException)
+                {
+                    return 0;
+                }
             }
         }
     }
