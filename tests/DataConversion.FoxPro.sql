@@ -49,10 +49,13 @@ INSERT INTO fldnames VALUES ('Site', '', '', '', '', '', '', '', '', '', 'Instal
 CREATE TABLE invidx (debtor TEXT, invnum TEXT, name TEXT, link INTEGER, recurring LOGICAL, hold LOGICAL, freight NUMERIC, rounding NUMERIC, audit INTEGER,
   u1 TEXT, u2 TEXT, u3 TEXT, u4 TEXT, u5 TEXT, u6 TEXT, due DATE, ref TEXT, method TEXT, jmjobid INTEGER, date1 DATE, date2 DATE, invtitle TEXT, ddate DATE,
   psemailw LOGICAL, freqnum INTEGER, freqtype INTEGER, delalink INTEGER, date DATE, total NUMERIC, posted INTEGER, ordnum TEXT, location INTEGER);
-INSERT INTO invidx VALUES ('C001', 'INV1', 'Acme Ltd', 1, 0, 0, 5, 0, 601, 'North site', '', '', '', '', '', '2025-06-20', 'R-1', 'Courier', 0, '2025-06-01', '2025-06-02', 'Tax Invoice', '2025-06-05', 1, 0, 0, 0, '2025-06-01', 95, 1, 'PO-9', 1),
-  ('ZZZ', 'INV2', 'Unknown Ltd', 2, 0, 0, 0, 0, 602, '', '', '', '', '', '', '2025-06-20', '', '', 0, '2025-06-01', '2025-06-01', '', '2025-06-01', 0, 0, 0, 0, '2025-06-01', 20, 0, '', 0);
+INSERT INTO invidx VALUES ('C001', 'INV1', 'Acme Ltd', 1, 0, 0, 5, 0, 601, 'North site', '', '', '', '', '', '2025-06-20', 'R-1', 'Courier', 0, '2025-06-01', NULL, 'Tax Invoice', '2025-06-05', 1, 0, 0, 0, '2025-06-01', 95, 1, 'PO-9', 1),
+  ('', 'INV4', 'Cash sale', 4, 0, 0, 0, 0, 604, '', '', '', '', '', '', '2025-06-20', '', '', 0, '2025-06-01', '2025-06-01', '', '2025-06-01', 0, 0, 0, 0, '2025-06-01', 10, 0, '', 0),
+  ('ZZZ', 'INV2', 'Unknown Ltd', 2, 0, 0, 0, 0, 602, '', '', '', '', '', '', '2025-06-20', '', '', 0, '2025-06-01', '2025-06-01', '', '2025-06-01', 0, 0, 0, 0, '2025-06-01', 20, 0, '', 0),
+  ('C001', 'INV3', 'Acme Ltd', 3, 0, 0, 0, 0, 603, 'South site', '', '', '', '', '', '2025-06-20', '', '', 0, '2025-06-01', '2025-06-01', '', '2025-06-01', 0, 0, 0, 0, '2025-06-01', 0, 0, '', 0);
 CREATE TABLE invln (link INTEGER, extend NUMERIC, code TEXT, desc TEXT, qty NUMERIC, rate NUMERIC, cost NUMERIC, note TEXT, serial LOGICAL, serialc TEXT, doldisc NUMERIC, bldupid INTEGER, bldup LOGICAL, gstcode TEXT);
 INSERT INTO invln VALUES (1, 100, 'P100', 'Widget', 2, 50, 28, '', 0, '', 10, 0, 0, 'S'),
   (1, 0, '/N', 'Note', 0, 0, 0, 'Deliver on Friday', 0, '', 0, 0, 0, 'Q'),
+  (1, 95, '/S', 'Subtotal', 0, 0, 0, '', 0, '', 0, 0, 0, 'S'),
   (1, 0, '/B', 'Buildup', 0, 0, 0, '', 0, '', 0, 3, 1, 'S'),
   (2, 20, 'P200', 'Gadget', 1, 20, 10, '', 0, '', 0, 0, 0, 'S');

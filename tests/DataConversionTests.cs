@@ -145,7 +145,7 @@ namespace Mellelix.BRGeneral.Tests
             {
                 Assert.Contains("Importing Staff Members", conversion.Progress.Messages);
                 Assert.Contains("Importing Account 1 of 4", conversion.Progress.Messages);
-                Assert.Contains("Importing Customer Invoice 0 of 2", conversion.Progress.Messages);
+                Assert.Contains("Importing Customer Invoice 0 of 4", conversion.Progress.Messages);
             }
             string[] imports =
             {
@@ -162,7 +162,9 @@ namespace Mellelix.BRGeneral.Tests
                 at = next;
             }
             Assert.DoesNotContain("Error importing", conversion.Report);
-            Assert.Contains("Customer Invoices ImportedCustomer Invoice 'Unknown Ltd' was not imported as it doesn't have an ID or Customer Code.", conversion.Report);
+            // An invoice without a debtor code is skipped with a reason, and the rows after it are still read.
+            string skipped = "Customer Invoice '{0}' was not imported as it doesn't have an ID or Customer Code." + Environment.NewLine;
+            Assert.Contains("Customer Invoices Imported" + string.Format(skipped, "Cash sale") + string.Format(skipped, "Unknown Ltd"), conversion.Report);
             DOApplicationSettingContext settings = new BRSecurity(conversion.Session).GetApplicationSettingsContext();
             Assert.Equal(new DateTime(2025, 4, 1), settings.System_FinancialYear);
             Assert.Equal(conversion.Get<DOFinAccountGL>(x => x.AccountCode == "4000").Single().AccountID, settings.Financials_CtlLnkTradeInSales);
@@ -176,7 +178,8 @@ namespace Mellelix.BRGeneral.Tests
             DOCustomerInvoice invoice = conversion.Get<DOCustomerInvoice>(x => x.InvoiceNumber == "INV1").Single();
             Assert.Empty(conversion.Get<DOCustomerInvoice>(x => x.InvoiceNumber == "INV2"));
             List<DOProductTransactionLine> lines = conversion.Get<DOProductTransactionLine>(x => x.ProductTransactionID == invoice.ProductTransactionID).OrderBy(x => x.ProductTransactionLineID).ToList();
-            Assert.Equal(new[] { "P100", "/N" }, lines.Select(x => x.ProductCode));
+            Assert.Equal(new[] { "P100", "/N", "/S" }, lines.Select(x => x.ProductCode));
+            Assert.Equal(new List<ProductTransactionLineType> { ProductTransactionLineType.Product, ProductTransactionLineType.Note, ProductTransactionLineType.Subtotal }, lines.Select(x => x.TransactionLineType));
             Assert.Equal(10, lines[0].DiscountPercentage);
             Assert.Equal(1, lines[0].TaxGroupID);
             Assert.Equal("Deliver on Friday", lines[1].Notes);
@@ -184,6 +187,13 @@ namespace Mellelix.BRGeneral.Tests
             List<DOCustomFieldValue> values = new BRCustomField(conversion.Session).GetCustomFieldValues(invoice.InvoiceID, MellelixEntity.CustomerInvoice, false);
             Assert.Equal(8, values.Count);
             Assert.Equal("North site", values.Single(x => x.CustomField.FieldDisplayName == "Site").Value);
+            Assert.Equal("", values.Single(x => x.CustomField.FieldDisplayName == "Date2").Value);
+            // INV3's customer has INV1's ID: INV3 gets values of its own and INV1 keeps its values.
+            DOCustomerInvoice second = conversion.Get<DOCustomerInvoice>(x => x.InvoiceNumber == "INV3").Single();
+            Assert.Equal(invoice.InvoiceID, second.CustomerID);
+            values = new BRCustomField(conversion.Session).GetCustomFieldValues(second.InvoiceID, MellelixEntity.CustomerInvoice, false);
+            Assert.Equal(8, values.Count);
+            Assert.Equal("South site", values.Single(x => x.CustomField.FieldDisplayName == "Site").Value);
         }
 
         [Fact]
@@ -198,7 +208,7 @@ namespace Mellelix.BRGeneral.Tests
             Assert.Equal(1, conversion.Get<DOFixedAsset>(x => x.AssetCode == "V1").Single().Quantity);
             Assert.Equal("Acme Ltd", conversion.Get<DOCustomer>(x => x.CustomerIDNatural == "C001").Single().TradingName);
             Assert.All(conversion.Get<DOCustomerInvoice>(x => true), x => Assert.Single(conversion.Get<DOCustomer>(c => c.CustomerID == x.CustomerID)));
-            Assert.Single(conversion.Get<DOProductTransaction>(x => x.TransactionType == ProductTransactionType.CustomerInvoice));
+            Assert.Equal(2, conversion.Get<DOProductTransaction>(x => x.TransactionType == ProductTransactionType.CustomerInvoice).Count);
             Assert.Empty(conversion.Get<DOProductTransactionLine>(x => x.ProductCode == "Stale"));
             Assert.Empty(conversion.Get<DOCustomFieldValue>(x => x.Value == "Stale"));
             Assert.Empty(conversion.Get<DOContactDetail>(x => x.CompanyName == "Stale"));

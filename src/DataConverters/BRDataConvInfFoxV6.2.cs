@@ -62,8 +62,9 @@ namespace Mellelix.BRGeneral.DataConverters
                 var customField = CustomFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
                 customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 var imported = string.Format("Date{0}", i);
-                var date = (DateTime)row[imported];
-                customFieldValue.Value = date.Ticks.ToString();
+                // A null date leaves the value empty.
+                if (row[imported] is DateTime date)
+                    customFieldValue.Value = date.Ticks.ToString();
                 ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
             }
         }

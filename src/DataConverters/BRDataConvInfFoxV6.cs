@@ -94,9 +94,9 @@ namespace Mellelix.BRGeneral.DataConverters
                         currentProductTransaction.TransactionLines = new List<DOProductTransactionLine>();
 
                         // When the parse fails, TryParse sets transactionDate to
-                        // DateTime.MinValue, not MinimumDate. That value is still passed to the
-                        // tax rate lookup for every line below, while the transaction date itself
-                        // is left unset.
+                        // DateTime.MinValue, not MinimumDate, and the transaction keeps the date it
+                        // was created with; the lines' tax rates are looked up for the transaction's
+                        // date.
                         DateTime transactionDate = GlobalConstants.MinimumDate;
                         if (DateTime.TryParse(GetValueFromRow(dr, "date"), out transactionDate) && transactionDate >= GlobalConstants.MinimumDate)
                         {
@@ -138,10 +138,8 @@ namespace Mellelix.BRGeneral.DataConverters
                         int customerId = 0;
                         customerInvoice.CustomerID = customerId;
                         string customerCode = GetValueFromRow(dr, "debtor");
-                        // The break leaves the foreach, so this row and every row after it are
-                        // skipped. The method then returns the summary text gathered so far.
-                        if (string.IsNullOrEmpty(customerCode)) { break; }
-                        DOCustomer customer = CurrentBRCustomers.GetCustomerByCustomerIDNatural(customerCode);
+                        // A blank debtor code is not looked up, so the invoice keeps CustomerID 0.
+                        DOCustomer customer = string.IsNullOrEmpty(customerCode) ? null : CurrentBRCustomers.GetCustomerByCustomerIDNatural(customerCode);
                         if ( customer!= null)
                         {
                             customerInvoice.CustomerObject = customer;
@@ -301,9 +299,9 @@ namespace Mellelix.BRGeneral.DataConverters
                                 DOProductTransactionLine currentPoLine = CurrentBRProducts.CreateProductTransactionLine(currentProductTransaction.ProductTransactionID, 0);
 
                                 // This fix is to force a lookup of the product based on the code as the System doesn't always find it
-                                if (currentPoLine.ProductObject == null && !String.IsNullOrWhiteSpace(currentPoLine.ProductCode))
+                                if (currentPoLine.ProductObject == null && !String.IsNullOrWhiteSpace(lineCode))
                                 {
-                                    currentPoLine.ProductObject = CurrentBRProducts.GetProductByProductCode(currentPoLine.ProductCode);
+                                    currentPoLine.ProductObject = CurrentBRProducts.GetProductByProductCode(lineCode);
                                 }
 
                                 if (currentPoLine.ProductObject != null)
@@ -314,8 +312,9 @@ namespace Mellelix.BRGeneral.DataConverters
                                     currentPoLine.ProductObject.TrackPurchasedSerialNumbers = trackSerialNumbers;
                                 }
                                 
-                                // This default quantity is always replaced by the parsed qty
-                                // below. A blank qty gives 0, not the default.
+                                // This default quantity is always replaced, by the parsed qty below
+                                // or by 0 on note and subtotal lines. A blank qty gives 0, not the
+                                // default.
                                 currentPoLine.Quantity = currentApplicationSettingContext.Products_DefaultInvoiceQuantity;
                                 currentPoLine.AuditNumber = currentAuditNumber;
                                 string lineComment = GetValueFromRow(dr_lines, "note");
@@ -325,7 +324,7 @@ namespace Mellelix.BRGeneral.DataConverters
                                 // The tax group and rate are looked up before the skip checks, so
                                 // "/B", "/T" and "/P" lines also cost these calls.
                                 currentPoLine.TaxGroupID = this.GetTaxGroupID(GetValueFromRow(dr_lines, "gstcode"), taxGroups, this.CurrentBRSecurity.GetApplicationSettingsContext());
-                                DOFinTaxRate taxRate = this.CurrentBRFinancial.GetTaxRateByTaxGroupID(currentPoLine.TaxGroupID, transactionDate);
+                                DOFinTaxRate taxRate = this.CurrentBRFinancial.GetTaxRateByTaxGroupID(currentPoLine.TaxGroupID, currentProductTransaction.TransactionDate);
                                 if (taxRate != null) { currentPoLine.TaxRateID = taxRate.FinTaxRateID; }
                                 # endregion
 
@@ -339,10 +338,10 @@ namespace Mellelix.BRGeneral.DataConverters
                                     this.SetupNoteLine(currentPoLine, lineComment);
                                     isSpecialLine = true;
                                 }
-                                // A "/S" line keeps its code as it stands. Only the flag is set
-                                // here; SetUpSubtotalLine is not called.
+                                // A "/S" line becomes a subtotal line with the "/S" code.
                                 if (lineCode.Equals("/S") || lineCode.Equals("/S".ToLower()))
                                 {
+                                    this.SetUpSubtotalLine(currentPoLine);
                                     isSpecialLine = true;
                                 }
 
@@ -363,61 +362,62 @@ namespace Mellelix.BRGeneral.DataConverters
 
                                 // Ordinary lines take the FoxPro code as their product code, and
                                 // their notes are cleared, so "note" is kept only on "/N" lines.
+                                // Note and subtotal lines keep their setup: the amounts, description
+                                // and serial number below are taken only for ordinary lines.
                                 if (!isSpecialLine)
                                 {
                                     currentPoLine.ProductCode = lineCode;
                                     currentPoLine.Notes = string.Empty;
-                                }
 
-                                #region Some Number Based Stuff
-                                double extendedPriceLine = 0;
-                                double.TryParse(GetValueFromRow(dr_lines, "extend"), out extendedPriceLine);
-                                // The FoxPro extended amount is kept as the line total. It is not
-                                // worked out again from rate, quantity and discount.
-                                currentPoLine.TransactionLineTotal = extendedPriceLine;
+                                    #region Some Number Based Stuff
+                                    double extendedPriceLine = 0;
+                                    double.TryParse(GetValueFromRow(dr_lines, "extend"), out extendedPriceLine);
+                                    // The FoxPro extended amount is kept as the line total. It is not
+                                    // worked out again from rate, quantity and discount.
+                                    currentPoLine.TransactionLineTotal = extendedPriceLine;
 
 
-                                currentPoLine.ProductIDReference = currentProductTransaction.ProductTransactionID;
-                                currentPoLine.ProductDescription = lineDescription;
+                                    currentPoLine.ProductIDReference = currentProductTransaction.ProductTransactionID;
+                                    currentPoLine.ProductDescription = lineDescription;
 
-                                double quantity = 0;
-                                double.TryParse(GetValueFromRow(dr_lines, "qty"), out quantity);
-                                currentPoLine.Quantity = quantity;
+                                    double quantity = 0;
+                                    double.TryParse(GetValueFromRow(dr_lines, "qty"), out quantity);
+                                    currentPoLine.Quantity = quantity;
 
-                                double rate = 0;
-                                double.TryParse(GetValueFromRow(dr_lines, "rate"), out rate);
-                                currentPoLine.Rate = rate;
+                                    double rate = 0;
+                                    double.TryParse(GetValueFromRow(dr_lines, "rate"), out rate);
+                                    currentPoLine.Rate = rate;
 
-                                double cost = 0;
-                                double.TryParse(GetValueFromRow(dr_lines, "cost"), out cost);
-                                currentPoLine.Cost = cost;
+                                    double cost = 0;
+                                    double.TryParse(GetValueFromRow(dr_lines, "cost"), out cost);
+                                    currentPoLine.Cost = cost;
 
-                                currentPoLine.SerialNumber = GetValueFromRow(dr_lines, "serialc");
+                                    currentPoLine.SerialNumber = GetValueFromRow(dr_lines, "serialc");
 
-                                // Every kept line, note and subtotal lines included, ends up typed
-                                // as Product, because this runs after SetupNoteLine.
-                                currentPoLine.TransactionLineType = ProductTransactionLineType.Product;
+                                    // Ordinary lines are typed as Product.
+                                    currentPoLine.TransactionLineType = ProductTransactionLineType.Product;
                                 
-                                // Correct incorrect calculation in v 6.0
-                                // Example: If the line pre disc/total was $100 and there was a $10 discount previously the result was 90%, where it should have been 10%.
+                                    // Correct incorrect calculation in v 6.0
+                                    // Example: If the line pre disc/total was $100 and there was a $10 discount previously the result was 90%, where it should have been 10%.
                                 
-                                double discountDollar = 0;
-                                double.TryParse(GetValueFromRow(dr_lines, "doldisc"), out discountDollar);
-                                if (discountDollar > 0 && extendedPriceLine > 0)
-                                {
-                                    // The stored dollar discount is turned into a percentage of
-                                    // the extended line price, rounded to 4 places. Example:
-                                    // extend 100 and doldisc 10 give 10%. The percentage is
-                                    // applied only when the invoice total is above 0. Otherwise it
-                                    // stays 0.
-                                    currentPoLine.DiscountPercentage = (currentTotal > 0) ? (Math.Round((discountDollar / extendedPriceLine) * 100,4)) : 0;
+                                    double discountDollar = 0;
+                                    double.TryParse(GetValueFromRow(dr_lines, "doldisc"), out discountDollar);
+                                    if (discountDollar > 0 && extendedPriceLine > 0)
+                                    {
+                                        // The stored dollar discount is turned into a percentage of
+                                        // the extended line price, rounded to 4 places. Example:
+                                        // extend 100 and doldisc 10 give 10%. The percentage is
+                                        // applied only when the invoice total is above 0. Otherwise it
+                                        // stays 0.
+                                        currentPoLine.DiscountPercentage = (currentTotal > 0) ? (Math.Round((discountDollar / extendedPriceLine) * 100,4)) : 0;
 
+                                    }
+                                    else
+                                    {
+                                        currentPoLine.DiscountPercentage = 0;
+                                    }                     
+                                    #endregion
                                 }
-                                else
-                                {
-                                    currentPoLine.DiscountPercentage = 0;
-                                }                     
-                                #endregion
                                 // Inserting at Count appends, so the lines keep the FoxPro row
                                 // order.
                                 currentProductTransaction.TransactionLines.Insert(currentProductTransaction.TransactionLines.Count, currentPoLine);
@@ -541,10 +541,9 @@ namespace Mellelix.BRGeneral.DataConverters
                                     {
                                         value = m.Groups[0].Value;
                                         newLocation.AddressDetail.Address2 = value;
-                                        // Replace removes every occurrence of the matched text,
-                                        // not only the leading one. The first assignment is
-                                        // overwritten straight away.
-                                        newLocation.AddressDetail.Address2 = addressLine2.Replace(value, String.Empty).Trim();
+                                        // Only the leading number is removed. The first assignment
+                                        // is overwritten straight away.
+                                        newLocation.AddressDetail.Address2 = addressLine2.Substring(value.Length).Trim();
                                     }
                                 }
                                 newLocation.AddressDetail.FullName = GetValueFromRow(dr, "contact");
@@ -603,10 +602,10 @@ namespace Mellelix.BRGeneral.DataConverters
 
                         newProduct.ProductCode = GetValueFromRow(dr, "code");
                         newProduct.Description = GetValueFromRow(dr, "desc");
-                        // Get the unit sell price
-                        newProduct.BaseSellValue =  Convert.ToDecimal(GetValueFromRow(dr, "sell1"));
-                        newProduct.AverageLandedCost = Convert.ToDecimal(GetValueFromRow(dr, "avgcost"));
-                        newProduct.LatestLandedCost = Convert.ToDecimal(GetValueFromRow(dr, "latest"));
+                        // Get the unit sell price; a blank price or cost gives 0.
+                        newProduct.BaseSellValue = (decimal)GetDouble(dr, "sell1");
+                        newProduct.AverageLandedCost = (decimal)GetDouble(dr, "avgcost");
+                        newProduct.LatestLandedCost = (decimal)GetDouble(dr, "latest");
                         
                         // Products whose code already exists are skipped without a message, so a
                         // second run adds nothing new.
