@@ -44,8 +44,8 @@ namespace Mellelix.BRGeneral
 				DOFixedAssetType assetType = null;
 				List<DOFixedAssetLocation> assetLocations = this.CurrentBRFixedAsset.GetFixedAssetLocationsLite(false);
 				DOFixedAssetLocation assetLocation = null;
-				DOFixedAssetBookValue calculation = null;
-				DOFixedAssetBookValue calculation2 = null;
+				DOFixedAssetBookValue systemBookValue = null;
+				DOFixedAssetBookValue nonSystemBookValue = null;
 				DOAssetDepreciation depreciation = null;
 				// Every row uses the last day of the current month, so depreciation figures depend
 				// on the month the export is run.
@@ -72,8 +72,8 @@ namespace Mellelix.BRGeneral
 					// Reset per asset so one asset's book value is never reused for the next.
 					// Within an asset, AccDepn1 and CurrYearDepn1 share one CalculateBookValue
 					// call, and so do the two "2" columns.
-					calculation = null;
-					calculation2 = null;
+					systemBookValue = null;
+					nonSystemBookValue = null;
 
 					foreach (DOImportExportRoutineField routineField in fields)
 					{
@@ -148,15 +148,15 @@ namespace Mellelix.BRGeneral
 										// A system depreciation (IsSystem true) feeds the "1"
 										// columns and a non-system one feeds the "2" columns. Only
 										// the first match of each kind is used. With no match, the
-										// cell stays DBNull and no calculation is made.
+										// cell stays DBNull and no systemBookValue is made.
 										depreciation = asset.AssetDepreciations.FirstOrDefault(x => x.Depreciation.IsSystem == true);
 										if (depreciation != null)
 										{
-											if (calculation == null)
+											if (systemBookValue == null)
 											{
-												calculation = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
+												systemBookValue = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
 											}
-											row[field.ObjectPropertyName] = calculation.AccumDep;
+											row[field.ObjectPropertyName] = systemBookValue.AccumDep;
 										}
 										break;
 									}
@@ -166,11 +166,11 @@ namespace Mellelix.BRGeneral
 										depreciation = asset.AssetDepreciations.FirstOrDefault(x => x.Depreciation.IsSystem == false);
 										if (depreciation != null)
 										{
-											if (calculation2 == null)
+											if (nonSystemBookValue == null)
 											{
-												calculation2 = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
+												nonSystemBookValue = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
 											}
-											row[field.ObjectPropertyName] = calculation2.AccumDep;
+											row[field.ObjectPropertyName] = nonSystemBookValue.AccumDep;
 										}
 										break;
 									}
@@ -220,11 +220,11 @@ namespace Mellelix.BRGeneral
 										depreciation = asset.AssetDepreciations.FirstOrDefault(x => x.Depreciation.IsSystem == true);
 										if (depreciation != null)
 										{
-											if (calculation == null)
+											if (systemBookValue == null)
 											{
-												calculation = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
+												systemBookValue = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
 											}
-											row[field.ObjectPropertyName] = calculation.CurrentYearDepn;
+											row[field.ObjectPropertyName] = systemBookValue.CurrentYearDepn;
 										}
 										break;
 									}
@@ -234,11 +234,11 @@ namespace Mellelix.BRGeneral
 										depreciation = asset.AssetDepreciations.FirstOrDefault(x => x.Depreciation.IsSystem == false);
 										if (depreciation != null)
 										{
-											if (calculation2 == null)
+											if (nonSystemBookValue == null)
 											{
-												calculation2 = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
+												nonSystemBookValue = this.CurrentBRFixedAsset.CalculateBookValue(asset.AssetID, depreciation.Depreciation.LookupID, null, currentYearMonth);
 											}
-											row[field.ObjectPropertyName] = calculation2.CurrentYearDepn;
+											row[field.ObjectPropertyName] = nonSystemBookValue.CurrentYearDepn;
 										}
 										break;
 									}

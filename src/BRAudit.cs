@@ -52,12 +52,12 @@ namespace Mellelix.BRGeneral
         public bool OnPreUpdate(PreUpdateEvent e)
         {
             // The listener is shared by every session: find the acting user anew for each record.
-            int mUserID = new BRAudit().SessionUserID;
+            int userID = new BRAudit().SessionUserID;
             DateTime now = DateTime.Now;
 
             // Returning false lets the update go ahead. The state array is changed in place so the
             // stamps and the new Lock reach the UPDATE statement.
-            SetUpdatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, mUserID, now);
+            SetUpdatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, userID, now);
             UpdateLock(e.State, e.Persister.PropertyNames, e.Entity as IDOLock);
             return false;
         }
@@ -74,13 +74,13 @@ namespace Mellelix.BRGeneral
 
         public bool OnPreInsert(PreInsertEvent e)
         {
-            int mUserID = new BRAudit().SessionUserID;
+            int userID = new BRAudit().SessionUserID;
             DateTime now = DateTime.Now;
 
-            SetCreatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, mUserID, now);
+            SetCreatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, userID, now);
             // On insert the updated stamps get the same user and the same instant as the created
             // stamps, so a new record shows CreatedDate equal to UpdatedDate.
-            SetUpdatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, mUserID, now);
+            SetUpdatedStamps(e.State, e.Persister.PropertyNames, e.Entity as DOBase, userID, now);
             // The lock hash is computed after the stamps are set, so any stamp that GetLockItems
             // includes is sealed with its new value.
             UpdateLock(e.State, e.Persister.PropertyNames, e.Entity as IDOLock);
@@ -232,27 +232,27 @@ namespace Mellelix.BRGeneral
                 }
             }
 
-            DOUser mUser;
-            DOStaffMember mDOStaffMember;
+            DOUser user;
+            DOStaffMember staffMember;
 
-            foreach (var mUserID in userIDs)
+            foreach (var userID in userIDs)
             {
-                mUser = CurrentBRSecurity.GetUser(mUserID);
-                mDOStaffMember = CurrentBRStaff.GetStaffMemberByUserID(mUserID);
+                user = CurrentBRSecurity.GetUser(userID);
+                staffMember = CurrentBRStaff.GetStaffMemberByUserID(userID);
 
                 foreach (var e in eventLogs)
                 {
-                    if (e.CreatedBy == mUserID)
+                    if (e.CreatedBy == userID)
                     {
-                        if (mDOStaffMember != null)
+                        if (staffMember != null)
                         {
-                            e.CreatedByName = mDOStaffMember.ContactDetail.FirstName + " " + mDOStaffMember.ContactDetail.LastName;
+                            e.CreatedByName = staffMember.ContactDetail.FirstName + " " + staffMember.ContactDetail.LastName;
                         }
-                        else if (mUser != null)
+                        else if (user != null)
                         {
                             // With no staff member, this falls back to the login name. With no
                             // user either (a background process), the entry has no creator name.
-                            e.CreatedByName = mUser.Username;
+                            e.CreatedByName = user.Username;
                         }
                     }
                 }

@@ -483,11 +483,11 @@ namespace Mellelix.BRGeneral
           {
               // Goes through GetDatabases(), so an empty database list also triggers the demo
               // restore before this returns null.
-              foreach (DODatabase dODatabase in GetDatabases())
+              foreach (DODatabase database in GetDatabases())
               {
-                  if (dODatabase.DatabaseKey == databaseKey)
+                  if (database.DatabaseKey == databaseKey)
                   {
-                      return dODatabase;
+                      return database;
 
                   }
 

@@ -79,7 +79,7 @@ namespace Mellelix.BRGeneral
                                  .Customers_AutoNumberCustomerAccountID)
             {
                 string nextID = "0";
-                var exists = false;
+                var isUnique = false;
                 do
                 {
                     // Each call advances the stored CustomerCode counter, so numbers drawn and
@@ -87,8 +87,8 @@ namespace Mellelix.BRGeneral
                     nextID = CurrentBRAdmin.GetNextAuditNumAndUpdate(AuditNumType.CustomerCode).ToString();
                     // The loop keeps drawing until IsCustomerIDNaturalUnique returns true, so an
                     // ID already taken by an existing customer is skipped rather than reused.
-                    exists = IsCustomerIDNaturalUnique(nextID, 0);
-                } while (!exists);
+                    isUnique = IsCustomerIDNaturalUnique(nextID, 0);
+                } while (!isUnique);
 
                 customer.CustomerIDNatural = nextID;
             }

@@ -26,7 +26,7 @@ namespace Mellelix.BRGeneral
 
             // This works on a deep copy, so nothing done here changes the list that
             // GetGLChartAccountsResult returned.
-            List<DOFinAccountGLResult> dOFinAccountGLResult = GlobalFunctions.DeepClone<List<DOFinAccountGLResult>>(GetGLChartAccountsResult(0, true, false));
+            List<DOFinAccountGLResult> glAccounts = GlobalFunctions.DeepClone<List<DOFinAccountGLResult>>(GetGLChartAccountsResult(0, true, false));
 
             // The Budgets parameter must match the LookupID of an existing budget, because the
             // next line reads the matched budget's Description.
@@ -96,10 +96,9 @@ namespace Mellelix.BRGeneral
                 decimal mtdBud = 0;
                 decimal ytdBud = 0;
                 decimal annBud = 0;
-                decimal computerOld = 0;
-                decimal computerOldTotal = 0;
-                decimal computerOldAnnual = 0;
-                decimal computerOldVar = 0;
+                decimal rowMtdBudget = 0;
+                decimal rowYtdBudget = 0;
+                decimal rowAnnualBudget = 0;
 
                 decimal mtdActual = 0;
                 decimal ytdActual = 0;
@@ -112,7 +111,7 @@ namespace Mellelix.BRGeneral
                 {
 
 
-                    DOFinAccountGLResult account = dOFinAccountGLResult.Find(x => x.AccountID == accountID);
+                    DOFinAccountGLResult account = glAccounts.Find(x => x.AccountID == accountID);
 
                     if (account.FinObjectTypeID == FinancialObjectType.Consolidation)
                     {
@@ -126,25 +125,25 @@ namespace Mellelix.BRGeneral
                                 {
                                     if (currAccountID == addTo.AccountID)
                                     {
-                                        decimal.TryParse(row["MTDBudget"].ToString(), out computerOldTotal);
-                                        decimal.TryParse(row["YTDBudget"].ToString(), out mtdActual);
-                                        decimal.TryParse(row["AnnualBudget"].ToString(), out computerOld);
+                                        decimal.TryParse(row["MTDBudget"].ToString(), out rowMtdBudget);
+                                        decimal.TryParse(row["YTDBudget"].ToString(), out rowYtdBudget);
+                                        decimal.TryParse(row["AnnualBudget"].ToString(), out rowAnnualBudget);
 
                                         decimal currentValue;
                                         decimal.TryParse(reportRow["MTDBudget"].ToString(), out currentValue);
-                                        reportRow["MTDBudget"] = currentValue + computerOldTotal;
+                                        reportRow["MTDBudget"] = currentValue + rowMtdBudget;
                                         decimal.TryParse(reportRow["YTDBudget"].ToString(), out currentValue);
-                                        reportRow["YTDBudget"] = currentValue + mtdActual;
+                                        reportRow["YTDBudget"] = currentValue + rowYtdBudget;
                                         decimal.TryParse(reportRow["AnnualBudget"].ToString(), out currentValue);
-                                        reportRow["AnnualBudget"] = currentValue + computerOld;
+                                        reportRow["AnnualBudget"] = currentValue + rowAnnualBudget;
 
-                                        if (decimal.TryParse(reportRow["MTD"].ToString(), out computerOldVar))
-                                            reportRow["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["MTDBudget"].ToString()) - computerOldVar);
-                                        if (!decimal.TryParse(reportRow["YTD"].ToString(), out computerOldAnnual))
+                                        if (decimal.TryParse(reportRow["MTD"].ToString(), out mtdActual))
+                                            reportRow["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["MTDBudget"].ToString()) - mtdActual);
+                                        if (!decimal.TryParse(reportRow["YTD"].ToString(), out ytdActual))
                                         {
                                             break;
                                         }
-                                        reportRow["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["YTDBudget"].ToString()) - computerOldAnnual);
+                                        reportRow["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(reportRow["YTDBudget"].ToString()) - ytdActual);
                                         break;
                                     }
                                 }
@@ -177,9 +176,9 @@ namespace Mellelix.BRGeneral
 
                         // These read whatever has built up in this row so far. For a total row,
                         // that is the sum pushed in by the accounts above it.
-                        decimal.TryParse(reportRow["MTDBudget"].ToString(), out computerOldTotal);
-                        decimal.TryParse(reportRow["YTDBudget"].ToString(), out mtdActual);
-                        decimal.TryParse(reportRow["AnnualBudget"].ToString(), out computerOldAnnual);
+                        decimal.TryParse(reportRow["MTDBudget"].ToString(), out rowMtdBudget);
+                        decimal.TryParse(reportRow["YTDBudget"].ToString(), out rowYtdBudget);
+                        decimal.TryParse(reportRow["AnnualBudget"].ToString(), out rowAnnualBudget);
 
                         decimal.TryParse(reportRow["YTDClosingInventory"].ToString(), out closingInv);
 
@@ -187,16 +186,16 @@ namespace Mellelix.BRGeneral
                         if (account.FinObjectTypeID == FinancialObjectType.AccountTotal)
                         {
 
-                            reportRow["MTDBudget"] = computerOldTotal;
-                            reportRow["YTDBudget"] = mtdActual;
+                            reportRow["MTDBudget"] = rowMtdBudget;
+                            reportRow["YTDBudget"] = rowYtdBudget;
 
                             // For expenditure totals, the annual budget is reduced by the
                             // YTDClosingInventory value stored on this row by the closing stock
                             // pass.
                             if (account.AccountTypeID == FinancialAccountType.Expenditure)
-                                reportRow["AnnualBudget"] = computerOldAnnual - closingInv;
+                                reportRow["AnnualBudget"] = rowAnnualBudget - closingInv;
                             else
-                                reportRow["AnnualBudget"] = computerOldAnnual;
+                                reportRow["AnnualBudget"] = rowAnnualBudget;
 
                             //Check if Accounttotal does not contain any items(Total Net Profit/Loss)
                             foreach (DOFinAccountGL addTo in account.TotalingAddToAccounts)
@@ -209,26 +208,26 @@ namespace Mellelix.BRGeneral
                                     {
                                         if (currAccountID == addTo.AccountID)
                                         {
-                                            decimal.TryParse(row["MTDBudget"].ToString(), out computerOldTotal);
-                                            decimal.TryParse(row["YTDBudget"].ToString(), out mtdActual);
-                                            decimal.TryParse(row["AnnualBudget"].ToString(), out computerOldAnnual);
+                                            decimal.TryParse(row["MTDBudget"].ToString(), out rowMtdBudget);
+                                            decimal.TryParse(row["YTDBudget"].ToString(), out rowYtdBudget);
+                                            decimal.TryParse(row["AnnualBudget"].ToString(), out rowAnnualBudget);
 
                                             // The variance is the absolute difference between
                                             // budget and actual, as for every account row.
                                             if (account.AccountTypeID == FinancialAccountType.Revenue)
                                             {
-                                                row["MTDBudget"] = Convert.ToDecimal(reportRow["MTDBudget"]) + computerOldTotal;
-                                                row["YTDBudget"] = Convert.ToDecimal(reportRow["YTDBudget"]) + mtdActual;
-                                                row["AnnualBudget"] = Convert.ToDecimal(reportRow["AnnualBudget"]) + computerOldAnnual;
+                                                row["MTDBudget"] = Convert.ToDecimal(reportRow["MTDBudget"]) + rowMtdBudget;
+                                                row["YTDBudget"] = Convert.ToDecimal(reportRow["YTDBudget"]) + rowYtdBudget;
+                                                row["AnnualBudget"] = Convert.ToDecimal(reportRow["AnnualBudget"]) + rowAnnualBudget;
                                                 row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]));
                                                 row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]));
                                                 break;
                                             }
                                             else if (account.AccountTypeID == FinancialAccountType.Expenditure)
                                             {
-                                                row["MTDBudget"] = computerOldTotal - Convert.ToDecimal(reportRow["MTDBudget"]);
-                                                row["YTDBudget"] = mtdActual - Convert.ToDecimal(reportRow["YTDBudget"]);
-                                                row["AnnualBudget"] = computerOldAnnual - Convert.ToDecimal(reportRow["AnnualBudget"]);
+                                                row["MTDBudget"] = rowMtdBudget - Convert.ToDecimal(reportRow["MTDBudget"]);
+                                                row["YTDBudget"] = rowYtdBudget - Convert.ToDecimal(reportRow["YTDBudget"]);
+                                                row["AnnualBudget"] = rowAnnualBudget - Convert.ToDecimal(reportRow["AnnualBudget"]);
                                                 row["MTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["MTDBudget"]) - Convert.ToDecimal(row["MTD"]));
                                                 row["YTDVariance"] = System.Math.Abs(Convert.ToDecimal(row["YTDBudget"]) - Convert.ToDecimal(row["YTD"]));
                                                 break;
@@ -294,9 +293,9 @@ namespace Mellelix.BRGeneral
                                     {
                                         if (currAccountID == addTo.AccountID)
                                         {
-                                            decimal.TryParse(row["MTDBudget"].ToString(), out computerOldTotal);
-                                            decimal.TryParse(row["YTDBudget"].ToString(), out mtdActual);
-                                            decimal.TryParse(row["AnnualBudget"].ToString(), out computerOldAnnual);
+                                            decimal.TryParse(row["MTDBudget"].ToString(), out rowMtdBudget);
+                                            decimal.TryParse(row["YTDBudget"].ToString(), out rowYtdBudget);
+                                            decimal.TryParse(row["AnnualBudget"].ToString(), out rowAnnualBudget);
 
                                             // In the closing stock case, the annual, MTD and YTD
                                             // budgets of the total are reduced rather than
@@ -305,18 +304,18 @@ namespace Mellelix.BRGeneral
                                             // above.
                                             if (closingInventory != 0)
                                             {
-                                                row["AnnualBudget"] = annBud + computerOldAnnual - closingInventory;
+                                                row["AnnualBudget"] = annBud + rowAnnualBudget - closingInventory;
                                                 row["YTDClosingInventory"] = closingInventory;
                                                 row["ClosingInventory"] = mtdBud;
-                                                row["MTDBudget"] = computerOldTotal - mtdBud;
-                                                row["YTDBudget"] = mtdActual - ytdBud;
+                                                row["MTDBudget"] = rowMtdBudget - mtdBud;
+                                                row["YTDBudget"] = rowYtdBudget - ytdBud;
                                                 closingInventory = 0;
                                             }
                                             else
                                             {
-                                                row["AnnualBudget"] = annBud + computerOldAnnual;
-                                                row["MTDBudget"] = mtdBud + computerOldTotal;
-                                                row["YTDBudget"] = ytdBud + mtdActual;
+                                                row["AnnualBudget"] = annBud + rowAnnualBudget;
+                                                row["MTDBudget"] = mtdBud + rowMtdBudget;
+                                                row["YTDBudget"] = ytdBud + rowYtdBudget;
                                             }
 
 
@@ -454,9 +453,9 @@ namespace Mellelix.BRGeneral
                     // columnName.
                     if (row["AccountCode"].Equals(total.AccountCode))
                     {
-                        double setDub = 0;
-                        double.TryParse(row[columnName].ToString(), out setDub);
-                        row[columnName] = setDub + inputVal;
+                        double currentValue = 0;
+                        double.TryParse(row[columnName].ToString(), out currentValue);
+                        row[columnName] = currentValue + inputVal;
                     }
 
                 }
@@ -606,12 +605,12 @@ namespace Mellelix.BRGeneral
                 }
             }
             bool isMatch = false;
-            foreach (DataRow row2 in resultsThisYear.Rows)
+            foreach (DataRow thisYearRow in resultsThisYear.Rows)
             {
                 isMatch = false;
                 foreach (DataRow check in resultTable.Rows)
                 {
-                    if (string.IsNullOrWhiteSpace(row2["AccountID"].ToString()) || row2["AccountID"].Equals(check["AccountID"]))
+                    if (string.IsNullOrWhiteSpace(thisYearRow["AccountID"].ToString()) || thisYearRow["AccountID"].Equals(check["AccountID"]))
                     {
                         isMatch = true;
                         break;
@@ -621,29 +620,29 @@ namespace Mellelix.BRGeneral
                     continue;
 
                 newRow = resultTable.NewRow();
-                newRow["AccountID"] = row2["AccountID"];
-                newRow["AccountCode"] = row2["AccountCode"];
-                newRow["Description"] = row2["Description"];
-                newRow["IsForeignCurrency"] = row2["IsForeignCurrency"];
-                newRow["Emphasize"] = row2["Emphasize"];
-                newRow["CurrencyCode"] = row2["CurrencyCode"];
-                newRow["GroupID"] = row2["GroupID"];
-                newRow["GroupDescription"] = row2["GroupDescription"];
-                newRow["IsHeader"] = row2["IsHeader"];
-                newRow["IsFooter"] = row2["IsFooter"];
-                newRow["IsConsolidation"] = row2["IsConsolidation"];
+                newRow["AccountID"] = thisYearRow["AccountID"];
+                newRow["AccountCode"] = thisYearRow["AccountCode"];
+                newRow["Description"] = thisYearRow["Description"];
+                newRow["IsForeignCurrency"] = thisYearRow["IsForeignCurrency"];
+                newRow["Emphasize"] = thisYearRow["Emphasize"];
+                newRow["CurrencyCode"] = thisYearRow["CurrencyCode"];
+                newRow["GroupID"] = thisYearRow["GroupID"];
+                newRow["GroupDescription"] = thisYearRow["GroupDescription"];
+                newRow["IsHeader"] = thisYearRow["IsHeader"];
+                newRow["IsFooter"] = thisYearRow["IsFooter"];
+                newRow["IsConsolidation"] = thisYearRow["IsConsolidation"];
                 newRow["YTDActualLastYear"] = 0;
                 newRow["YTDBudgetLastYear"] = 0;
                 newRow["AnnualBudgetLastYear"] = 0;
-                newRow["YTDActualThisYear"] = row2["YTD"];
-                newRow["YTDBudgetThisYear"] = row2["YTDBudget"];
-                newRow["AnnualBudgetThisYear"] = row2["AnnualBudget"];
-                newRow["TotalDescription"] = row2["TotalDescription"];
+                newRow["YTDActualThisYear"] = thisYearRow["YTD"];
+                newRow["YTDBudgetThisYear"] = thisYearRow["YTDBudget"];
+                newRow["AnnualBudgetThisYear"] = thisYearRow["AnnualBudget"];
+                newRow["TotalDescription"] = thisYearRow["TotalDescription"];
 
                 DataRow totalRow = null;
                 foreach (DataRow checkRow in resultTable.Rows)
                 {
-                    if (checkRow["TotalDescription"].Equals(row2["TotalDescription"]))
+                    if (checkRow["TotalDescription"].Equals(thisYearRow["TotalDescription"]))
                     {
                         totalRow = checkRow;
                     }
@@ -758,12 +757,12 @@ namespace Mellelix.BRGeneral
             // Accounts that exist only this year are appended after last year's rows. Rows with a
             // blank AccountID are never appended, because they count as a match straight away.
             bool isMatch = false;
-            foreach (DataRow row2 in resultsThisYear.Rows)
+            foreach (DataRow thisYearRow in resultsThisYear.Rows)
             {
                 isMatch = false;
                 foreach (DataRow check in resultTable.Rows)
                 {
-                    if (string.IsNullOrWhiteSpace(row2["AccountID"].ToString()) || row2["AccountID"].Equals(check["AccountID"]))
+                    if (string.IsNullOrWhiteSpace(thisYearRow["AccountID"].ToString()) || thisYearRow["AccountID"].Equals(check["AccountID"]))
                         {
                             isMatch = true;
                             break;
@@ -775,20 +774,20 @@ namespace Mellelix.BRGeneral
                 if (!isMatch)
                 {
                     newRow = resultTable.NewRow();
-                    newRow["AccountID"] = row2["AccountID"];
-                    newRow["AccountCode"] = row2["AccountCode"];
-                    newRow["Description"] = row2["Description"];
-                    newRow["IsForeignCurrency"] = row2["IsForeignCurrency"];
-                    newRow["Emphasize"] = row2["Emphasize"];
-                    newRow["CurrencyCode"] = row2["CurrencyCode"];
-                    newRow["GroupID"] = row2["GroupID"];
-                    newRow["GroupDescription"] = row2["GroupDescription"];
-                    newRow["IsHeader"] = row2["IsHeader"];
-                    newRow["IsFooter"] = row2["IsFooter"];
-                    newRow["IsConsolidation"] = row2["IsConsolidation"];
-                    newRow["MTDThisYear"] = row2["MTD"];
-                    newRow["YTDThisYear"] = row2["YTD"];
-                    newRow["TotalDescription"] = row2["TotalDescription"];
+                    newRow["AccountID"] = thisYearRow["AccountID"];
+                    newRow["AccountCode"] = thisYearRow["AccountCode"];
+                    newRow["Description"] = thisYearRow["Description"];
+                    newRow["IsForeignCurrency"] = thisYearRow["IsForeignCurrency"];
+                    newRow["Emphasize"] = thisYearRow["Emphasize"];
+                    newRow["CurrencyCode"] = thisYearRow["CurrencyCode"];
+                    newRow["GroupID"] = thisYearRow["GroupID"];
+                    newRow["GroupDescription"] = thisYearRow["GroupDescription"];
+                    newRow["IsHeader"] = thisYearRow["IsHeader"];
+                    newRow["IsFooter"] = thisYearRow["IsFooter"];
+                    newRow["IsConsolidation"] = thisYearRow["IsConsolidation"];
+                    newRow["MTDThisYear"] = thisYearRow["MTD"];
+                    newRow["YTDThisYear"] = thisYearRow["YTD"];
+                    newRow["TotalDescription"] = thisYearRow["TotalDescription"];
                     resultTable.Rows.Add(newRow);
                 }
             }

@@ -367,9 +367,9 @@ namespace Mellelix.BRGeneral
       {
         // Locks are released on both success and failure, after the transaction has committed or
         // been disposed.
-        foreach (DOFixedAsset asset2 in assetsAlreadyUpdated)
+        foreach (DOFixedAsset updatedAsset in assetsAlreadyUpdated)
         {
-          CurrentBRAudit.ReleaseLock(typeof(DOFixedAsset).FullName, asset2.AssetCode);
+          CurrentBRAudit.ReleaseLock(typeof(DOFixedAsset).FullName, updatedAsset.AssetCode);
         }
       }
     }
@@ -382,13 +382,13 @@ namespace Mellelix.BRGeneral
     /// </summary>
     public void ReconciliationCancel(DOFixedAssetReconciliation rec, DOFixedAssetRecUser recUser)
     {
-      bool save = true;
+      bool canCancel = true;
       List<DOFixedAssetRecUser> recUsers = GetEnrolledRecUsers(rec);
 
 
       if (recUsers.Count > 1)
       {
-        save = false;
+        canCancel = false;
       }
       else if (recUsers.Count == 1)
       {
@@ -402,13 +402,13 @@ namespace Mellelix.BRGeneral
         {
           if (recUsers.FirstOrDefault(x => x.FixedAssetRecUserID == recUser.FixedAssetRecUserID) == null)
           {
-            save = false;
+            canCancel = false;
           }
         }
       }
 
 
-      if (!save)
+      if (!canCancel)
       {
         throw new ValidationException("There are enrolled users in the current Reconciliation." + Environment.NewLine + "Please remove enrolled users and try again.");
       }

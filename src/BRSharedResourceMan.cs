@@ -143,10 +143,10 @@ namespace Mellelix.BRGeneral
 
         public List<DOResource> GetImageThumbnails(int entityID, MellelixEntity entity)
         {
-            List<DOResource> imageThumbails;
+            List<DOResource> imageThumbnails;
             using (var session = this.CurrentDAResourceManager.OpenSession())
             {
-                imageThumbails =
+                imageThumbnails =
                 (List<DOResource>)session
                 .CreateCriteria(typeof(DOResource))
                 .Add(Restrictions.Eq("IsActive", true))
@@ -174,15 +174,15 @@ namespace Mellelix.BRGeneral
                 .List<DOResource>();
             }
 
-            return imageThumbails;
+            return imageThumbnails;
         }
 
         public List<DOResource> GetSignaturesLight(int entityID, MellelixEntity entity)
         {
-            List<DOResource> imageThumbails;
+            List<DOResource> signatures;
             using (var session = this.CurrentDAResourceManager.OpenSession())
             {
-                imageThumbails = (List<DOResource>)session.CreateCriteria(typeof(DOResource))
+                signatures = (List<DOResource>)session.CreateCriteria(typeof(DOResource))
                 .Add(Restrictions.Eq("IsActive", true))
                 .Add(Restrictions.Eq("IsDeleted", false))
                 .Add(Restrictions.Eq("EntityID", entityID))
@@ -208,15 +208,15 @@ namespace Mellelix.BRGeneral
                 .List<DOResource>();
             }
 
-            return imageThumbails;
+            return signatures;
         }
 
         public List<DOResource> GetDocuments(int entityID, MellelixEntity entity)
         {
-            List<DOResource> imageThumbails;
+            List<DOResource> documents;
             using (var session = this.CurrentDAResourceManager.OpenSession())
             {
-                imageThumbails = (List<DOResource>)session.CreateCriteria(typeof(DOResource))
+                documents = (List<DOResource>)session.CreateCriteria(typeof(DOResource))
                 .Add(Restrictions.Eq("IsActive", true))
                 .Add(Restrictions.Eq("IsDeleted", false))
                 .Add(Restrictions.Eq("EntityID", entityID))
@@ -234,7 +234,7 @@ namespace Mellelix.BRGeneral
                 .List<DOResource>();
             }
 
-            return imageThumbails;
+            return documents;
         }
 
         public DOResource GetResourceFull(DOResource resource)
@@ -434,31 +434,31 @@ namespace Mellelix.BRGeneral
             # endregion
             string currentDir = Path.GetDirectoryName(typeof(BRSharedResourceMan).Module.FullyQualifiedName);
             string serverFilePath = string.Empty;
-            bool isStandard = true;
+            bool missing = true;
 
             //1. Then Check if its a CUSTOM report
-            if (isStandard)
+            if (missing)
             {
                 serverFilePath = Path.Combine(currentDir, "Resources", CurrentBRAdmin.GetCurrentDatabaseName());
                 serverFilePath = CombineWithinFolder(Path.Combine(serverFilePath, "Custom Reports"), reportFileName + ".rpx");
                 if (File.Exists(serverFilePath))
-                    isStandard = false;
+                    missing = false;
             }
 
             //2. Then find the COMMON Custom report
-            if (isStandard)
+            if (missing)
             {
                 serverFilePath = CombineWithinFolder(Path.Combine(currentDir, @"Resources\Common\Custom Reports"), reportFileName + ".rpx");
                 if (File.Exists(serverFilePath))
-                    isStandard = false;
+                    missing = false;
             }
 
             //3. Then find STANDARD report
-            if (isStandard)
+            if (missing)
             {
                 serverFilePath = CombineWithinFolder(Path.Combine(currentDir, @"Resources\Common\Standard Reports"), reportFileName + ".rpx");
                 if (File.Exists(serverFilePath))
-                    isStandard = false;
+                    missing = false;
             }
 
 
@@ -484,7 +484,7 @@ namespace Mellelix.BRGeneral
 
             string currentDir = Path.GetDirectoryName(typeof(BRSharedResourceMan).Module.FullyQualifiedName);
             string serverFilePath = string.Empty;
-            bool found = true;
+            bool missing = true;
 
             //Check if its a CUSTOM report
 
@@ -494,18 +494,18 @@ namespace Mellelix.BRGeneral
                 //we always edit this file/ its definately in the DB. 
                 serverFilePath = CombineWithinFolder(Path.Combine(serverFilePath, "Custom Reports"), reportCode + ".rpx");
                 if (File.Exists(serverFilePath))
-                    found = false;
+                    missing = false;
             }
             else //if its a common report
             {
                 //Then find the COMMON Custom report
                 serverFilePath = CombineWithinFolder(Path.Combine(currentDir, @"Resources\Common\Custom Reports"), reportCode + ".rpx");
                 if (File.Exists(serverFilePath))
-                    found = false;
+                    missing = false;
             }
 
             Int64 fileSize = 0;
-            if (!found)
+            if (!missing)
                 fileSize = ResourceManagementHelper.GetFileLength(serverFilePath, string.Empty);
             else
                 throw new MellelixException(string.Format("Could not find the custom report file to edit.{0}Server File Path:'{1}'", Environment.NewLine, serverFilePath));
@@ -519,7 +519,7 @@ namespace Mellelix.BRGeneral
 
             string currentDir = Path.GetDirectoryName(typeof(BRSharedResourceMan).Module.FullyQualifiedName);
             string serverFilePath = string.Empty;
-            bool found = true;
+            bool missing = true;
 
             //Check if its a CUSTOM report
 
@@ -529,18 +529,18 @@ namespace Mellelix.BRGeneral
                 //we always edit this file/ its definately in the DB. 
                 serverFilePath = CombineWithinFolder(Path.Combine(serverFilePath, "Custom Reports"), reportCode + ".rpx");
                 if (File.Exists(serverFilePath))
-                    found = false;
+                    missing = false;
             }
             else
             { 
                 //Then find the COMMON Custom report
                 serverFilePath = CombineWithinFolder(Path.Combine(currentDir, @"Resources\Common\Custom Reports"), reportCode + ".rpx");
                 if (File.Exists(serverFilePath))
-                    found = false;
+                    missing = false;
             }
 
             //Read the File if its found
-            if (found)
+            if (missing)
                 throw new MellelixException(string.Format("Could not find the custom report file to edit.{0}Server File Path:'{1}'", Environment.NewLine, serverFilePath));
 
             return ResourceManagementHelper.GetStreamChunkFromFile(serverFilePath, string.Empty, chunksize, offset);

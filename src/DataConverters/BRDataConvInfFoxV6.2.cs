@@ -14,7 +14,7 @@ namespace Mellelix.BRGeneral.DataConverters
     {
         private void SetCustomerInvoiceCustomFieldValues(DOCustomerInvoice customerInvoice, DataRow row, DataRow fieldNames)
         {
-            var CustomFields = CurrentBRCustomField.GetCustomFields(MellelixEntity.CustomerInvoice, 0, true);
+            var customFields = CurrentBRCustomField.GetCustomFields(MellelixEntity.CustomerInvoice, 0, true);
 
             string fieldIndex = string.Empty;
             string fieldName = string.Empty;
@@ -36,7 +36,7 @@ namespace Mellelix.BRGeneral.DataConverters
                 }
 
 
-                var customField = CustomFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
+                var customField = customFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
                 customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 customFieldValue.Value = GetValueFromRow(row, string.Format("U{0}", i));
                 ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
@@ -59,7 +59,7 @@ namespace Mellelix.BRGeneral.DataConverters
                     continue;
                 }
 
-                var customField = CustomFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
+                var customField = customFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
                 customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 var imported = string.Format("Date{0}", i);
                 // A null date leaves the value empty.
