@@ -259,8 +259,7 @@ namespace Mellelix.BRGeneral
 
                 // The exit code is read once the updater has exited.
                 process.WaitForExit();
-                string result = process.ExitCode.ToString();
-                return result;
+                return process.ExitCode.ToString();
             }
         }
 
@@ -474,9 +473,7 @@ namespace Mellelix.BRGeneral
             report.IsFavourite = false;
 
             // The Detail column must match what the Admin.DataConversion report layout binds to.
-            var ms = CurrentBRReporting.RunReport(report, dt, out userData);
-            
-            return ms;
+            return CurrentBRReporting.RunReport(report, dt, out userData);
         }
 
         /// <summary>

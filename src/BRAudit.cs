@@ -216,9 +216,7 @@ namespace Mellelix.BRGeneral
 
         public List<DOEventLog> GetEventLogs(DateTime startDate, DateTime endDate)
         {
-            List<DOEventLog> eventLogs = new List<DOEventLog>();
-
-            eventLogs = CurrentDAAudit.GetEventLogAll(startDate, endDate);
+            List<DOEventLog> eventLogs = CurrentDAAudit.GetEventLogAll(startDate, endDate);
 
             //  Set the Staff.Name
             List<int> userIDs = new List<int>();
@@ -311,7 +309,7 @@ namespace Mellelix.BRGeneral
             // The error report is sent even when the database save failed.
             if (level == EventLogEntryTypeMellelix.Error)
             {
-                CurrentBRCommon.CurrentBRCommon.SendErrorReport(description);
+                CurrentBRCommon.SendErrorReport(description);
             }
 
             // If the save failed, EventLogID is still its unsaved default value.
@@ -443,14 +441,14 @@ namespace Mellelix.BRGeneral
             // "#,#.#" groups thousands and keeps at most one decimal, so 1234.56 becomes
             // "1,234.6". A value of zero formats as an empty string, which is the same as null
             // below, so a change between 0 and null is not recorded.
-            SaveAuditChange(entity, entityID, key, auditDesc, (object)oldValue.ToString("#,#.#"), (object)newValue.ToString("#,#.#"));
+            SaveAuditChange(entity, entityID, key, auditDesc, oldValue.ToString("#,#.#"), newValue.ToString("#,#.#"));
         }
 
         public void SaveAuditChange(MellelixEntity entity, int entityID, AuditChangeEntityKey key, string auditDesc, double oldValue, double newValue)
         {
             // "#,#.##" keeps two decimals, so 1234.567 becomes "1,234.57". Differences smaller
             // than that are not recorded.
-            SaveAuditChange(entity, entityID, key, auditDesc, (object)oldValue.ToString("#,#.##"), (object)newValue.ToString("#,#.##"));
+            SaveAuditChange(entity, entityID, key, auditDesc, oldValue.ToString("#,#.##"), newValue.ToString("#,#.##"));
         }
 
         public void SaveAuditChange(MellelixEntity entity, int entityID, AuditChangeEntityKey key, string auditDesc, object oldValue, object newValue)

@@ -218,13 +218,9 @@ namespace Mellelix.BRGeneral
 
             expressions.Add(x => (x.CustomerID == customerID));
 
-            var customer = CurrentDACustomers.GetSingleOrDefault(expressions);
-
             // A null result from the lookup is passed through unchanged; only a found customer
             // gets its custom fields, thumbnails and documents loaded.
-            customer = GetCustomerInternal(customer);
-
-            return customer;
+            return GetCustomerInternal(CurrentDACustomers.GetSingleOrDefault(expressions));
         }
 
         /// <summary>
@@ -240,9 +236,7 @@ namespace Mellelix.BRGeneral
 
             // The lite lookup loads only the customer row, without custom fields, images or
             // documents.
-            var customer = CurrentDACustomers.GetSingleOrDefault(expressions);
-
-            return customer;
+            return CurrentDACustomers.GetSingleOrDefault(expressions);
         }
 
         /// <summary>
@@ -258,9 +252,7 @@ namespace Mellelix.BRGeneral
             expressions.Add(x => (x.CustomerID == customerID));
 
             // Runs inside the caller's session, so it can take part in that caller's transaction.
-            var customer = CurrentDACustomers.GetSingleOrDefault(expressions, session);
-
-            return customer;
+            return CurrentDACustomers.GetSingleOrDefault(expressions, session);
         }
 
         /// <summary>
@@ -270,9 +262,7 @@ namespace Mellelix.BRGeneral
         /// <returns>DOCustomer object.</returns>
         public DOCustomer GetCustomerByCustomerCode(string customerCode)
         {
-            var customer = CurrentDACustomers.GetCustomerByCustomerCode(customerCode);
-
-            return customer;
+            return CurrentDACustomers.GetCustomerByCustomerCode(customerCode);
         }
 
         /// <summary>
@@ -286,13 +276,9 @@ namespace Mellelix.BRGeneral
 
             expressions.Add(x => x.CustomerIDNatural == customerIDNatural);
 
-            var customers = CurrentDACustomers.GetList(expressions);
-
             // If several customers share the natural ID, the first one in the returned list wins;
             // null is returned when none match.
-            var customer = customers.FirstOrDefault();
-
-            return customer;
+            return CurrentDACustomers.GetList(expressions).FirstOrDefault();
         }
 
         /// <summary>

@@ -193,9 +193,7 @@ namespace Mellelix.BRGeneral
     /// <returns></returns>
     public DOCurrencyRate GetCurrencyRateLatestAvailable(int currencyID, DateTime date)
     {
-      DOCurrency cur = GetCurrencyByID(currencyID);
-      DOCurrencyRate rate = GetCurrencyRateLatestAvailable(cur, date);
-      return rate;
+      return GetCurrencyRateLatestAvailable(GetCurrencyByID(currencyID), date);
     }
 
     public List<DOCurrency> GetMajorCurrencies()

@@ -232,10 +232,7 @@ namespace Mellelix.BRGeneral
       }
 
 
-      recUser = SaveReconciliationUser(recUser);
-
-
-      return recUser;
+      return SaveReconciliationUser(recUser);
     }
 
 

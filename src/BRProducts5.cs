@@ -13,8 +13,7 @@ namespace Mellelix.BRGeneral
                           };
             System.Collections.Generic.List<DataObjects.Products.DOProductBalance> balances = CurrentDAProducts.GetList(queryExpressions);
             // A null list from the data layer is treated the same as no matching balances.
-            bool isAllocated = (balances != null && balances.Count > 0);
-            return isAllocated;
+            return (balances != null && balances.Count > 0);
         }
 
         public int GetProductSalesAccountID(DataObjects.Products.DOProduct product, int productLocationID, NHibernate.ISession session, DataObjects.Transient.DOApplicationSettingContext appContext)
@@ -92,8 +91,7 @@ namespace Mellelix.BRGeneral
 
         public DataObjects.Products.DOProductQuantityBuildup CreateQuantityBuildup()
         {
-            DataObjects.Products.DOProductQuantityBuildup quantityBuildup = new DataObjects.Products.DOProductQuantityBuildup();
-            return quantityBuildup;
+            return new DataObjects.Products.DOProductQuantityBuildup();
         }
 
         public DataObjects.Products.DOProductQuantityBuildup SaveQuantityBuildup(DataObjects.Products.DOProductQuantityBuildup quantityBuildup)
@@ -148,8 +146,7 @@ namespace Mellelix.BRGeneral
             // line.
             queryExpressions.Add(x => x.IsDeleted == false);    
 
-			System.Collections.Generic.List<DataObjects.Products.DOProductQuantityBuildup> dOProductQuantityBuildup = CurrentDAProducts.GetList(queryExpressions);
-            return dOProductQuantityBuildup;
+			return CurrentDAProducts.GetList(queryExpressions);
         }
 
         public bool ValidateQuantityBuildup(DataObjects.Products.DOProductQuantityBuildup quantityBuildup, bool suppressExceptions)

@@ -27,7 +27,7 @@ namespace Mellelix.BRGeneral.DataConverters
                 if (fieldName == string.Empty)
                     fieldName = string.Format("U{0}", i);
                 //Edit Existing value
-                var customFieldValue = ((DOSalePurchDocBase)customerInvoice).CustomFields.FirstOrDefault(x => x.CustomField.FieldDisplayName.Equals(fieldName));
+                var customFieldValue = customerInvoice.CustomFields.FirstOrDefault(x => x.CustomField.FieldDisplayName.Equals(fieldName));
 
                 if (customFieldValue != null)
                 {
@@ -39,7 +39,7 @@ namespace Mellelix.BRGeneral.DataConverters
                 var customField = customFields.FirstOrDefault(x => x.FieldDisplayName.Equals(fieldName));
                 customFieldValue = CurrentBRCustomField.CreateCustomFieldValue(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, 0, customField);
                 customFieldValue.Value = GetValueFromRow(row, string.Format("U{0}", i));
-                ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
+                customerInvoice.CustomFields.Add(customFieldValue);
             }
 
             for (int i = 1; i <= 2; i++)
@@ -52,7 +52,7 @@ namespace Mellelix.BRGeneral.DataConverters
                     fieldName = string.Format("Date{0}", i);
 
                 //Edit Existing value
-                var customFieldValue = ((DOSalePurchDocBase)customerInvoice).CustomFields.FirstOrDefault(x => x.CustomField.FieldDisplayName.Equals(fieldName));
+                var customFieldValue = customerInvoice.CustomFields.FirstOrDefault(x => x.CustomField.FieldDisplayName.Equals(fieldName));
                 if (customFieldValue != null)
                 {
                     customFieldValue.Value = GetValueFromRow(row, string.Format("Date{0}", i));
@@ -65,7 +65,7 @@ namespace Mellelix.BRGeneral.DataConverters
                 // A null date leaves the value empty.
                 if (row[imported] is DateTime date)
                     customFieldValue.Value = date.Ticks.ToString();
-                ((DOSalePurchDocBase)customerInvoice).CustomFields.Add(customFieldValue);
+                customerInvoice.CustomFields.Add(customFieldValue);
             }
         }
     }

@@ -223,7 +223,7 @@ namespace Mellelix.BRGeneral.DataConverters
                         // The custom field values are loaded for this invoice's ID, which is 0 for
                         // a new invoice. The FoxPro values are then written
                         // over them using the field names row.
-                        customerInvoice.CustomFields = (List<DOCustomFieldValue>)this.CurrentBRCustomField.GetCustomFieldValues(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, false);
+                        customerInvoice.CustomFields = this.CurrentBRCustomField.GetCustomFieldValues(customerInvoice.InvoiceID, MellelixEntity.CustomerInvoice, false);
                         SetCustomerInvoiceCustomFieldValues(customerInvoice, dr, dtCustomNamesRow);
 
 
@@ -727,8 +727,7 @@ namespace Mellelix.BRGeneral.DataConverters
 
                 // The component lists are built and filtered for each matching row, but they are
                 // held only in locals.
-                var remainingComponents = GetComponentsRecursive(line.ProductIDReference,  line.ProductTransactionLineID);
-                prodComponents.AddRange(remainingComponents);
+                prodComponents.AddRange(GetComponentsRecursive(line.ProductIDReference,  line.ProductTransactionLineID));
                 prodComponents = RemoveNonSerialNumberComponents(prodComponents);
                 prodComponents = MergeSameProductComponents(prodComponents);
             }
@@ -789,8 +788,7 @@ namespace Mellelix.BRGeneral.DataConverters
                 List<IDOProductComponent> prodComponents = new List<IDOProductComponent>();
                 foreach (var productComponentItem in components)
                 {
-                    var comps = GetComponentsRecursive(productComponentItem.ComponentID, transactionLineID);
-                    prodComponents.AddRange(comps);
+                    prodComponents.AddRange(GetComponentsRecursive(productComponentItem.ComponentID, transactionLineID));
                 }
                 components.AddRange(prodComponents);
             }
