@@ -13,7 +13,7 @@ using Microsoft.Data.Sqlite;
 namespace Mellelix.Example
 {
     /// <summary>
-    /// Job 7: hosts the data conversion service on 127.0.0.1, converts a small FoxPro data set
+    /// Hosts the data conversion service on 127.0.0.1, converts a small FoxPro data set
     /// (FoxProSample.sql, written into an SQLite file) through the duplex call and prints the
     /// progress received and the summary report.
     /// </summary>

@@ -25,7 +25,7 @@ using Xunit;
 namespace Mellelix.BRGeneral.Tests
 {
     /// <summary>
-    /// Job 7: one FoxPro conversion (DataConversion.FoxPro.sql) run over the WCF duplex call; the
+    /// One FoxPro conversion (DataConversion.FoxPro.sql) run over the WCF duplex call; the
     /// tests check its progress, its summary report and the importers' rules on what it saved.
     /// </summary>
     public class DataConversionTests : IClassFixture<DataConversionTests.Conversion>

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Mellelix.BRGeneral.Tests
 {
-    // Job 29: every operation of LicenceServiceSoapClient reaches the licence service and reports its answer.
+    // Every operation of LicenceServiceSoapClient reaches the licence service and reports its answer.
     // The maker's service cannot be had; the stand-in in stubs/LicenceServer refuses every request.
     public class LicenceServiceTests
     {
