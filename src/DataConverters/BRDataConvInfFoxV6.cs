@@ -188,7 +188,7 @@ namespace Mellelix.BRGeneral.DataConverters
                         // Only freqtype values 1 to 3 are cast to the enum. Zero, negative, larger
                         // or unparsable values leave the period as Daily.
                         customerInvoice.RecurringPeriodType = CustomerInvoiceRecurringPeriodType.Daily;
-                        if (recurringType > 0 && recurringType <= 3)
+                        if (recurringType > (int)CustomerInvoiceRecurringPeriodType.Daily && recurringType <= (int)CustomerInvoiceRecurringPeriodType.Yearly)
                         {
                             customerInvoice.RecurringPeriodType = (CustomerInvoiceRecurringPeriodType)recurringType;
                         }
